@@ -935,7 +935,7 @@ public class BadEnd : StgBaseEnd {
 	/// </summary>
 	protected override void setCharaTap(string[] strCharaNum)
 	{
-		this.setStandChara(new string[0]);
+		this.setStandChara();
 		string key = strCharaNum[0];
 		
 		switch (key)

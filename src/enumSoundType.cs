@@ -1,0 +1,8 @@
+/// <summary>
+/// AudioManagerに登録する音の種類
+/// </summary>
+public enum enumSoundType
+{
+	BGM,
+	SE
+}
