@@ -27,8 +27,30 @@ public static class Scenes
 			new GameObject("SceneManager").AddComponent<ResultManager>();
 			Hidden("goAllNonActive", "goFadeIn", "goClearLogo", "goBtn");
 		});
+		Ending<NormalEnd1>("NormalEnd1");
+		Ending<NormalEnd2>("NormalEnd2");
+		Ending<BadEnd>("BadEnd");
+		Host.AddScene("Profile", () => {
+			new GameObject("SceneManager").AddComponent<ProfileMananer>();
+			Typer<TypingTextProfile>();
+		});
+		Host.AddScene("AfterStory", () => {
+			new GameObject("SceneManager").AddComponent<AfterStoryManager>();
+			Typer<TypingTextAfter>();
+		});
 		Host.AddScene("Gallery", () => {});
 		Host.AddScene("GameOver", () => {});
+	}
+
+	private static void Ending<T>(string strScene) where T : StgBaseEnd
+	{
+		Host.AddScene(strScene, () => {
+			GameObject go = new GameObject("SceneManager");
+			go.AddComponent<EndingManager>();
+			go.AddComponent<ItemEndingManager>();
+			go.AddComponent<T>();
+			Typer<TypingTextEnd>();
+		});
 	}
 
 	/// <summary>Scene objects that start hidden: the fields of these names point at them.</summary>
