@@ -32,6 +32,7 @@ namespace UnityEngine
 			foreach (GameObject go in listObjects.ToList()) if (go.transform.parent == null) DestroyObject(go);
 			listObjects.Clear(); listStarts.Clear(); listInvokes.Clear(); listCoroutines.Clear();
 			strPendingScene = null; strSceneName = null; iFrame = 0;
+			listExceptions.Clear();
 			Time.time = 0f; Time.deltaTime = 0f;
 			Random.InitState(0);
 		}
@@ -244,8 +245,16 @@ namespace UnityEngine
 			if (mi == null) return false;
 			object[] args = mi.GetParameters().Length == 0 ? null : new object[] { value };
 			try { mi.Invoke(c, args); }
-			catch (TargetInvocationException ex) { System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(ex.InnerException).Throw(); }
+			catch (TargetInvocationException ex) { LogException(ex.InnerException); }
 			return true;
+		}
+
+		/// <summary>As Unity does, a script's exception is logged and the frame goes on.</summary>
+		public static readonly List<Exception> listExceptions = new List<Exception>();
+		private static void LogException(Exception ex)
+		{
+			listExceptions.Add(ex);
+			Debug.LogError(ex.GetType().Name + ": " + ex.Message + "\n" + ex.StackTrace);
 		}
 
 		internal static MethodInfo FindMethod(Type type, string strName, int iParams)
@@ -296,7 +305,7 @@ namespace UnityEngine
 			co.waitFor = null;
 			bool bMore;
 			try { bMore = co.e.MoveNext(); }
-			catch { co.bDone = true; throw; }
+			catch (Exception ex) { co.bDone = true; LogException(ex); return; }
 			if (!bMore || co.bDone) { co.bDone = true; return; }
 			object cur = co.e.Current;
 			co.iWakeFrame = iFrame + 1;

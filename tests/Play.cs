@@ -37,5 +37,10 @@ public class Play : IDisposable
 	public static GameObject Active(string strName) { return Host.FindActive(strName); }
 	public static T Manager<T>() where T : Component { return Host.FindActive("SceneManager").GetComponent<T>(); }
 
-	public void Dispose() { Console.SetOut(twOut); }
+	/// <summary>Fails the test where a script threw, which Unity would only have logged.</summary>
+	public void Dispose()
+	{
+		Console.SetOut(twOut);
+		Assert.Empty(Host.listExceptions);
+	}
 }

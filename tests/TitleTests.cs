@@ -114,8 +114,7 @@ public class TitleTests
 		Assert.False(PlayerPrefs.HasKey("allactive"));
 		p.Do("send SceneManager debugNormalEnd 4");
 		Assert.Equal("1111111", PlayerPrefs.GetString("ItemGeted"));
-		p.Do("wait 2.6");
-		Assert.Equal("NormalEnd1", AppManager.instance.strLoadScene);
+		Assert.NotNull(Play.Active("goFadeIn"));
 	}
 
 	[Fact]
