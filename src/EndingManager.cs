@@ -53,8 +53,7 @@ public class EndingManager : MonoBehaviour {
 	public UIAtlas uiaWindowChara5;//アイコンファイル
 	public UIAtlas uiaWindowChara6;//アイコンファイル
 
-	// トーク表示とフッターボタンの参照元
-	public GameObject goTalkParrent;
+	// トーク表示とフッターボタンの参照元（トークの親はgoTalkCommon）
 	public UILabel uilFullLabel;//名前無し用
 	public GameObject goFooterParrent;
 	public GameObject goFooterLeft;
@@ -73,7 +72,7 @@ public class EndingManager : MonoBehaviour {
 	public bool bItemSelectMode;
 
 	protected virtual void Awake(){
-		C_TalkObj.goParrent = goTalkParrent;
+		C_TalkObj.goParrent = goTalkCommon;
 		C_TalkObj.uilFullLabel = uilFullLabel;
 		C_FooterBtn.goParrent = goFooterParrent;
 		C_FooterBtn.goLeft = goFooterLeft;

@@ -4,16 +4,21 @@ using UnityEngine;
 /// ステージのシーン参照を持つ管理クラス：挑戦中のステージのクラスを追加する
 /// </summary>
 public class GameManager : EndingManager {
+	//Inspector上で宣言
 	public GameObject goStgTitle;
 	public GameObject goAdButton2;
 	public GameObject goFadeIn;
 
+	// ゲーム管理用--------------
 	public bool bGameOver;
 
 	protected override void Awake(){
 		base.Awake();
-		// 挑戦中のステージ（1面はStg2）
-		gameObject.AddComponent( System.Type.GetType( "Stg" + ( AppManager.instance.iChallengeStgNum + 1 ) ) );
+		// 挑戦中のステージ（StgNはCSV/stgNを読む。このファイル群にStg1はない）
+		System.Type tStg = System.Type.GetType( "Stg" + AppManager.instance.iChallengeStgNum );
+		if ( tStg != null ){
+			gameObject.AddComponent( tStg );
+		}
 		// インタースティシャル広告のカウント開始
 		TimeManager.instance.startAdCount( 0 );
 	}

@@ -12,7 +12,6 @@ public class ItemEndingManager : MonoBehaviour {
 	 アイテムの拡大表示をボトムオブジェクトの配下に作る
 	*****************************/
 	public void setZmItem( string strItemName ){
-		Destroy( goZmItem );
 		goZmItem = MyLib.MyMethod.setInstantiate( "Game/ZmItem/ZmItem_" + strItemName );
 		MyLib.MyMethod.setParrent( ref goZmItem, ref gameObject.GetComponent<EndingManager>().goBottomObj );
 	}
