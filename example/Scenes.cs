@@ -103,8 +103,11 @@ public static class Scenes
 			MyLib.MyMethod.setBm(ref goBatu, "destroyZmItem", MyLib.MyDT.EnumBtnTarget.SceneManager, new string[0], false);
 			goBatu.SetActive(false);
 			Hidden("goFade", "goMask", "goHeaderOff", "goTyperText", "goOverRay", "goOdokasiMask", "goTikatika", "goEXPTika", "goPowerGaugeEXPTika");
-			// the item icon's select mark starts off, as in its prefab
-			((GameObject)Resources.Load("Item/Item24icon")).transform.FindChild("select24").GetComponent<UISprite>().enabled = false;
+			// the item icon selects itself when tapped; its select mark starts off, as in its prefab
+			GameObject goIcon = (GameObject)Resources.Load("Item/Item24icon");
+			goIcon.tag = "ItemIcon";
+			MyLib.MyMethod.setBm(ref goIcon, "selectItem", MyLib.MyDT.EnumBtnTarget.SceneManager, new[] { "24" });
+			goIcon.transform.FindChild("select24").GetComponent<UISprite>().enabled = false;
 		});
 	}
 

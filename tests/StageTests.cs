@@ -1,0 +1,207 @@
+using UnityEngine;
+using Xunit;
+
+public class StageTests
+{
+	/// <summary>Title's startStg N, the 2 s fade, Load, Game.</summary>
+	private static Play Stage(int iStg, params (string, string)[] prefs)
+	{
+		Play p = new Play(prefs);
+		p.Do("send SceneManager startStg " + iStg, "wait 2.1");
+		return p;
+	}
+
+	private static StgBaseEnd Stg { get { return Play.Manager<StgBaseEnd>(); } }
+
+	/// <summary>Taps the talk on to its end; returns what it printed.</summary>
+	private static string Talk(Play p)
+	{
+		string strOut = "";
+		// the typer is dropped at the talk's end; the tap area may be hidden for a while inside a talk
+		for (int i = 0; i < 100 && Stg.ttTypingText != null; i++) strOut += Play.Active("Tap") == null ? p.Do("wait 1") : p.Do("wait 2", "tap Tap");
+		return strOut;
+	}
+
+	private static void Clears(Play p, int iStg, string strWait)
+	{
+		string strOut = p.Do("wait " + strWait);
+		Assert.Contains("[scene] Load\n[scene] Result", strOut.Replace("\r", ""));
+		Assert.Equal(iStg, PPManager.instance.iClearStgNum);
+		Assert.Equal("100000", PlayerPrefs.GetString("StageCreared"));
+	}
+
+	[Fact]
+	public void Stg2TitleTalkRoomsCharactersItemsDoorAndClear()
+	{
+		using Play p = Stage(2);
+		Assert.IsType<Stg2>(Stg);
+		p.Do("wait 3");
+		Assert.Equal("stagetitle01", Play.Active("goStgTitle").GetComponent<UISprite>().spriteName);
+		Assert.Contains("[talk] stg2 row 1\n", p.Do("wait 7").Replace("\r", ""));
+		Assert.Null(Play.Active("goStgTitle"));
+		Assert.Contains("[talk] stg2 row 21", Talk(p));
+		// the pen from the shoe box, used on the chalk box: the key, then the door of room 4
+		p.Do("send SceneManager setBgCollider getabako", "send SceneManager ctrlGetItem item1");
+		Assert.NotNull(Play.Active("ZmItem_item1(Clone)"));
+		Assert.Contains("stg2 row 145", Play.Active("uilFullLabel").GetComponent<UILabel>().text);
+		p.Do("tap goZmItemBgBatu", "send SceneManager closeBgZoom", "send SceneManager setBgCollider kokuban", "tap item1icon(Clone)");
+		Assert.Equal("item1", Stg.strItemNameForUse);
+		p.Do("send SceneManager setBgCollider tyoukuafureru", "send SceneManager setBgCollider tyoukuafureru");
+		Talk(p);
+		Assert.DoesNotContain("item1", Stg.listItem);
+		p.Do("wait 2.5");
+		Talk(p);
+		p.Do("send SceneManager setBgCollider tyoukuafureru", "wait 1");
+		Assert.Contains("stg2 row 157", Talk(p));
+		p.Do("send SceneManager ctrlGetItem item2", "tap goZmItemBgBatu", "send SceneManager closeBgZoom");
+		for (int i = 0; i < 4; i++) p.Do("tap goFooterLeft", "wait 0.5");
+		Assert.Equal("spot04", Play.Active("goBgTitle").GetComponent<UISprite>().spriteName);
+		p.Do("tap item2icon(Clone)", "send SceneManager setBgCollider bg04tobira", "wait 2.5");
+		Assert.Contains("stg2 row 165", Talk(p));
+		Assert.Contains("[sound] play hikido", p.Do("send SceneManager setBgCollider bg04tobira", "wait 2.5"));
+		p.Do("send SceneManager setGoToRoom", "wait 1.6");
+		Assert.NotNull(Play.Active("goFooterParrent"));
+		// the locked door of room 1, then the four classmates in their order, the book and the gathering
+		for (int i = 0; i < 3; i++) p.Do("tap goFooterLeft", "wait 0.5");
+		p.Do("send SceneManager setBgCollider bg01tobira", "wait 1.5");
+		Talk(p);
+		foreach (string strMove in new[] { "goFooterRight goFooterRight", "goFooterLeft goFooterLeft", "goFooterLeft goFooterLeft", "goFooterRight" })
+		{
+			foreach (string strBtn in strMove.Split(' ')) p.Do("tap " + strBtn, "wait 0.5");
+			p.Do("tap goFullBody");
+			Talk(p);
+		}
+		p.Do("send SceneManager setBgCollider book2");
+		Talk(p);
+		p.Do("tap goFooterRight", "wait 0.5", "tap goFooterRight", "wait 0.5");
+		Assert.NotNull(Play.Active("charasyuugou"));
+		p.Do("send SceneManager setBgCollider charasyuugou");
+		Assert.Contains("stg2 row 174\n[sound] play cancel\n[sound] play hitokage", Talk(p).Replace("\r", ""));
+		p.Do("wait 2.5");
+		Assert.Contains("stg2 row 186", Talk(p));
+		Clears(p, 2, "3");
+	}
+
+	[Fact]
+	public void Stg3ClassmatesSuitcaseItemsCombinedSawAndClear()
+	{
+		using Play p = Stage(3);
+		p.Do("wait 3");
+		Assert.Equal("stagetitle02", Play.Active("goStgTitle").GetComponent<UISprite>().spriteName);
+		p.Do("wait 6");
+		Assert.Equal("spot02", Play.Active("goBgTitle").GetComponent<UISprite>().spriteName);
+		Assert.Contains("stg3 row 25", Talk(p));
+		foreach (string strMove in new[] { "goFooterLeft", "goFooterRight goFooterRight", "goFooterRight" })
+		{
+			foreach (string strBtn in strMove.Split(' ')) p.Do("tap " + strBtn, "wait 0.5");
+			p.Do("tap goFullBody");
+			Talk(p);
+		}
+		// the suitcase: its question, "no", then item4
+		p.Do("send SceneManager setBgCollider suitcase");
+		Assert.Contains("stg3 row 111", Talk(p));
+		Assert.NotNull(Play.Active("question"));
+		p.Do("send SceneManager noSuitCaseGimmick");
+		Assert.Contains("stg3 row 142", Talk(p));
+		Assert.NotNull(Play.Active("ZmItem_item4(Clone)"));
+		Assert.Equal("stg3 row 177", Play.Active("uilFullLabel").GetComponent<UILabel>().text);
+		// item4 onto item1 gives item3
+		p.Do("tap goZmItemBgBatu", "send SceneManager ctrlGetItem item1", "tap goZmItemBgBatu");
+		p.Do("tap item1icon(Clone)", "tap item1icon(Clone)", "tap item4icon(Clone)", "send SceneManager setItemGousei 1");
+		Assert.Contains("item3", Stg.listItem);
+		Assert.NotNull(Play.Active("ZmItem_item3(Clone)"));
+		// the saw, its talk, then Reika in room 2 takes it
+		p.Do("wait 2", "tap goZmItemBgBatu", "send SceneManager setBgCollider nokogiri", "tap goZmItemBgBatu");
+		Assert.Contains("stg3 row 184", Talk(p));
+		p.Do("tap goFooterLeft", "wait 0.5", "tap goFooterLeft", "wait 0.5");
+		Assert.NotNull(Play.Active("reika"));
+		p.Do("tap item6icon(Clone)", "send SceneManager setBgCollider reika");
+		string strOut = Talk(p);
+		Assert.Contains("[sound] play nokogiri", strOut);
+		Assert.Contains("stg3 row 197", strOut);
+		p.Do("wait 3.5");
+		Assert.Contains("stg3 row 215", Talk(p));
+		Clears(p, 3, "3");
+	}
+
+	[Fact]
+	public void SkipShowsOnlyWithThePaidRightAndLeavesTheTalksState()
+	{
+		using (Play p = Stage(2))
+		{
+			p.Do("wait 9", "send SceneManager setBgCollider bg01tobira", "wait 1.5");
+			Assert.True(Stg.bTalkingFlg);
+			Assert.Null(Play.Active("goSkip"));
+		}
+		using Play p2 = new Play();
+		UnityEngine.Purchasing.UnityPurchasing.SetPaidForTest(true);
+		p2.Do("send SceneManager buyProduct activeskipbutton", "send SceneManager startStg 2", "wait 2.1", "wait 9");
+		Assert.NotNull(Play.Active("goSkip"));
+		p2.Do("tap goSkip", "send SceneManager setBgCollider bg01tobira", "wait 1.5", "wait 1", "tap goSkip");
+		Assert.Null(Play.Active("goTalkCommon"));
+		Assert.NotNull(Play.Active("goFooterParrent"));
+		// the door talk counts as heard: Reika waits in room 3
+		p2.Do("tap goFooterRight", "wait 0.5", "tap goFooterRight", "wait 0.5");
+		Assert.Equal("chara02", Play.Active("goFullBody").GetComponent<UISprite>().spriteName);
+	}
+
+	[Fact]
+	public void HiddenItemBehindTheCharmAndProfileNotebookShowTheirPanels()
+	{
+		using Play p = Stage(2, ("NormalEndClear", "1"));
+		p.Do("wait 9");
+		Talk(p);
+		// without the tour the charm only talks; after a clear of the normal ending it comes off
+		p.Do("send SceneManager setBgCollider jyaguti");
+		Talk(p);
+		p.Do("send SceneManager setBgCollider ofuda", "wait 4.2");
+		Assert.Contains("item38", Stg.listItem);
+		Assert.NotNull(Play.Active("kagami"));
+		p.Do("send SceneManager ctrlGetItem item31", "tap goZmItemBgBatu");
+		Assert.NotNull(Play.Active("kakusItemGetPanel(Clone)"));
+		Assert.Equal("1000000", PlayerPrefs.GetString("ItemGeted"));
+		p.Do("wait 4.1", "tap item38icon(Clone)", "tap item38icon(Clone)");
+		Assert.Equal("common row 28", Play.Active("uilFullLabel").GetComponent<UILabel>().text);
+		p.Do("tap goZmItemBgBatu", "send SceneManager setBgCollider tukue", "send SceneManager setBgCollider tukue_futa", "send SceneManager setBgCollider tukue_futa");
+		Assert.NotNull(Play.Active("seitotetyou1"));
+		p.Do("send SceneManager ctrlGetItem seitotetyou1", "tap goZmItemBgBatu");
+		Assert.NotNull(Play.Active("ProfileItemGetPanel1(Clone)"));
+		Assert.Equal("100000", PlayerPrefs.GetString("ProfileKaihou"));
+		Assert.DoesNotContain("seitotetyou1", Stg.listItem);
+	}
+
+	[Fact]
+	public void LastHiddenItemShowsTheAllCompletePanel()
+	{
+		using Play p = Stage(2, ("NormalEndClear", "1"), ("ItemGeted", "0111111"));
+		p.Do("wait 9");
+		Talk(p);
+		p.Do("send SceneManager setBgCollider jyaguti");
+		Talk(p);
+		p.Do("send SceneManager setBgCollider ofuda", "wait 4.2", "send SceneManager ctrlGetItem item31", "tap goZmItemBgBatu");
+		Assert.NotNull(Play.Active("kakusItemAllCompPanel(Clone)"));
+		Assert.Equal("1111111", PlayerPrefs.GetString("ItemGeted"));
+	}
+
+	[Fact]
+	public void InterstitialAtThe60thSecondOfPlayUnlessNoAdBought()
+	{
+		using (Play p = Stage(2))
+		{
+			Assert.DoesNotContain("[ad] interstitial", p.Do("wait 58.5"));
+			Assert.Contains("[ad] interstitial show", p.Do("wait 1"));
+		}
+		using Play p2 = Stage(2, ("noadactive", "1"));
+		Assert.DoesNotContain("[ad] interstitial", p2.Do("wait 70"));
+	}
+
+	[Fact]
+	public void StageOneIsNotInTheseFilesSoTheGameSceneHasNoStage()
+	{
+		using Play p = new Play();
+		p.Do("send SceneManager startGame Game", "wait 2.1", "wait 3");
+		Assert.Equal(1, AppManager.instance.iChallengeStgNum);
+		Assert.Equal("Game", Host.strSceneName);
+		Assert.Null(Play.Manager<StgBaseEnd>());
+	}
+}
