@@ -125,6 +125,205 @@ public class StageTests
 	}
 
 	[Fact]
+	public void Stg4UpstairsReikaCricketItemsCombinedDrainDoorAndClear()
+	{
+		using Play p = Stage(4);
+		p.Do("wait 3");
+		Assert.Equal("stagetitle03", Play.Active("goStgTitle").GetComponent<UISprite>().spriteName);
+		p.Do("wait 6");
+		Assert.Contains("stg4 row 21", Talk(p));
+		// the first talk's end takes the class upstairs
+		p.Do("wait 3");
+		Assert.Equal("spot08", Play.Active("goBgTitle").GetComponent<UISprite>().spriteName);
+		Assert.Contains("stg4 row 34", Talk(p));
+		p.Do("send SceneManager setBgCollider todana", "tap goFullBody");
+		Assert.Contains("stg4 row 49", Talk(p));
+		p.Do("send SceneManager closeBgZoom", "send SceneManager ctrlGetItem item9", "wait 2", "tap goZmItemBgBatu");
+		Talk(p);
+		// the cricket in the sink jumps out once item9 is held
+		p.Do("send SceneManager setBgCollider nagasidai");
+		Assert.NotNull(Play.Active("kamadouma"));
+		p.Do("send SceneManager startKamadoumaTobi", "wait 0.6");
+		Talk(p);
+		p.Do("wait 3.5");
+		// item12 held onto item10 gives item13, which opens the drain: item14
+		p.Do("send SceneManager ctrlGetItem item10", "tap goZmItemBgBatu", "send SceneManager ctrlGetItem item12", "tap goZmItemBgBatu");
+		p.Do("tap item10icon(Clone)", "tap item10icon(Clone)", "tap item12icon(Clone)", "send SceneManager setItemGousei 10");
+		Assert.Equal(new[] { "item9", "item13" }, Stg.listItem.ToArray());
+		p.Do("wait 2", "tap goZmItemBgBatu", "send SceneManager setBgCollider nagasidai", "tap item13icon(Clone)", "send SceneManager setBgCollider haisuikoufuta");
+		Assert.Contains("stg4 row 215", Talk(p));
+		Assert.NotNull(Play.Active("ZmItem_item14(Clone)"));
+		p.Do("tap goZmItemBgBatu", "send SceneManager closeBgZoom", "tap goFooterRight", "wait 0.5");
+		Assert.Equal("spot09", Play.Active("goBgTitle").GetComponent<UISprite>().spriteName);
+		p.Do("tap item14icon(Clone)", "send SceneManager setBgCollider bg9tobira", "wait 2.1");
+		Assert.Contains("stg4 row 231", Talk(p));
+		Assert.Contains("[sound] play hitokage", p.Do("wait 4.1"));
+		Assert.Contains("stg4 row 250", Talk(p));
+		Clears(p, 4, "3");
+	}
+
+	[Fact]
+	public void Stg5RoomReikaBooksShelvedGhostCharmAndClear()
+	{
+		using Play p = Stage(5);
+		p.Do("wait 3");
+		Assert.Equal("stagetitle04", Play.Active("goStgTitle").GetComponent<UISprite>().spriteName);
+		p.Do("wait 6");
+		Assert.Equal("spot09", Play.Active("goBgTitle").GetComponent<UISprite>().spriteName);
+		Talk(p);
+		// into room 9, downstairs to Reika in room 5
+		p.Do("send SceneManager setBgCollider bg9tobira", "wait 2.1", "send SceneManager setGoToRoom", "wait 2.6");
+		Assert.Contains("stg5 row 21", Talk(p));
+		p.Do("send SceneManager setGoToIkkai", "wait 1.6");
+		for (int i = 0; i < 3; i++) p.Do("tap goFooterRight", "wait 0.5");
+		Assert.Equal("spot05", Play.Active("goBgTitle").GetComponent<UISprite>().spriteName);
+		p.Do("tap goFullBody");
+		Assert.Contains("stg5 row 75", Talk(p));
+		// the three books, shelved in their gaps in the library
+		p.Do("send SceneManager setBgCollider book2", "tap goZmItemBgBatu", "send SceneManager setBgCollider todanabook", "tap goZmItemBgBatu");
+		p.Do("send SceneManager setGoToNikai", "wait 1.6");
+		for (int i = 0; i < 3; i++) p.Do("tap goFooterRight", "wait 0.5");
+		Assert.Equal("spot11", Play.Active("goBgTitle").GetComponent<UISprite>().spriteName);
+		p.Do("send SceneManager setBgCollider hondana");
+		Assert.Contains("stg5 row 146", Talk(p));
+		p.Do("send SceneManager setBgCollider bookSecond", "tap goZmItemBgBatu");
+		Assert.Equal(new[] { "item17", "item18", "item15" }, Stg.listItem.ToArray());
+		foreach (var (strItem, iGap) in new[] { ("item17", 1), ("item15", 2), ("item18", 3) })
+			p.Do("tap " + strItem + "icon(Clone)", "send SceneManager setBgCollider hondanasukima" + iGap);
+		Assert.Empty(Stg.listItem);
+		p.Do("wait 8.1");
+		Assert.Contains("stg5 row 157", Talk(p));
+		// closing the shelf brings the ghost; its torn charm gives item19, and closing that the end
+		p.Do("send SceneManager closeBgZoom", "wait 2.1");
+		Assert.Contains("stg5 row 173", Talk(p));
+		p.Do("send SceneManager setBgCollider yaburetaofuda");
+		Talk(p);
+		Assert.NotNull(Play.Active("ZmItem_item19(Clone)"));
+		p.Do("tap goZmItemBgBatu");
+		Assert.Contains("stg5 row 211", Talk(p));
+		Clears(p, 5, "3");
+	}
+
+	[Fact]
+	public void Stg6MirrorScaresHandChoiceAndTheLastScareToClear()
+	{
+		using Play p = Stage(6);
+		p.Do("wait 3");
+		Assert.Equal("stagetitle05", Play.Active("goStgTitle").GetComponent<UISprite>().spriteName);
+		p.Do("wait 6");
+		Talk(p);
+		Assert.Contains("item19", Stg.listItem);
+		// the mirror's scare costs courage, then its talk
+		p.Do("send SceneManager setBgCollider kagami", "send SceneManager setKagamiEvent");
+		Assert.Contains("stg6 row 167", Talk(p));
+		p.Do("wait 3.6");
+		Assert.Contains("stg6 row 172", Talk(p));
+		p.Do("wait 4.6");
+		Assert.Contains("stg6 row 173", Talk(p));
+		p.Do("wait 3.3");
+		Assert.Equal(0.8f, Play.Active("goEXP").GetComponent<UISprite>().fillAmount, 3);
+		Assert.Contains("stg6 row 184", Talk(p));
+		// Kirisima's hand in room 3: "yes", and the hand's scare
+		p.Do("tap goFooterRight", "wait 0.5", "tap goFooterRight", "wait 2");
+		Assert.Contains("stg6 row 188", Talk(p));
+		Assert.NotNull(Play.Active("event_kirisimahand(Clone)"));
+		p.Do("send SceneManager choiceYesKirisimaHand");
+		Assert.Contains("stg6 row 204", Talk(p));
+		p.Do("wait 1.6");
+		Assert.Contains("stg6 row 205", Talk(p));
+		p.Do("wait 3.3");
+		Assert.Equal(0.3f, Play.Active("goEXP").GetComponent<UISprite>().fillAmount, 3);
+		p.Do("wait 3.6");
+		Assert.Equal("spot07", Play.Active("goBgTitle").GetComponent<UISprite>().spriteName);
+		Assert.Contains("stg6 row 239", Talk(p));
+		// upstairs, room 9: the last scare and the clear
+		p.Do("send SceneManager setGoToNikai", "wait 1.6", "tap goFooterRight", "wait 2");
+		Assert.Contains("stg6 row 265", Talk(p));
+		p.Do("wait 1.1");
+		Assert.Contains("stg6 row 267", Talk(p));
+		Clears(p, 6, "3");
+	}
+
+	[Fact]
+	public void Stg7DreamTitleClassroomSuitcaseKirisimaAndClear()
+	{
+		using Play p = Stage(7);
+		// the dream: talks joined by white fades, until the title
+		string strOut = "";
+		for (int i = 0; i < 60 && Play.Active("goStgTitle") == null; i++) strOut += Talk(p) + p.Do("wait 1");
+		Assert.Contains("[sound] play kaisou", p.Output);
+		Assert.Contains("stg7 row 63", strOut);
+		Assert.Equal("stagetitle06", Play.Active("goStgTitle").GetComponent<UISprite>().spriteName);
+		p.Do("wait 6.1");
+		Assert.Contains("stg7 row 66", Talk(p));
+		for (int i = 0; i < 3; i++) strOut = p.Do("wait 5.1") + Talk(p);
+		Assert.Contains("stg7 row 81", strOut);
+		// Kirisima in room 8 takes item22: the way down opens
+		p.Do("tap goFooterLeft", "wait 0.5");
+		Assert.Equal("spot08", Play.Active("goBgTitle").GetComponent<UISprite>().spriteName);
+		p.Do("send SceneManager ctrlGetItem item22", "tap goZmItemBgBatu", "tap item22icon(Clone)", "send SceneManager setCharaTap 4");
+		Assert.Contains("stg7 row 100", Talk(p));
+		Assert.NotNull(Play.Active("toikkai"));
+		// downstairs to room 5: the kicked door, the classroom, the suitcase
+		p.Do("send SceneManager setGoToIkkai", "wait 1.6");
+		for (int i = 0; i < 3; i++) p.Do("tap goFooterRight", "wait 0.5");
+		Assert.Equal("spot05", Play.Active("goBgTitle").GetComponent<UISprite>().spriteName);
+		p.Do("send SceneManager setBgCollider bg05tobira", "wait 1.1");
+		Assert.Contains("stg7 row 116", Talk(p));
+		p.Do("wait 3.5", "send SceneManager setGoToRoom", "wait 2.6");
+		Assert.Contains("stg7 row 146\n[sound] play cancel\n[talk] stg7 row 168", Talk(p).Replace("\r", ""));
+		p.Do("send SceneManager setBgCollider bg5suitcase");
+		Talk(p);
+		// Kirisima waits in room 6; his talk ends the stage
+		p.Do("tap goFooterRight", "wait 0.5", "tap goFullBody");
+		Assert.Contains("stg7 row 204", Talk(p));
+		Clears(p, 7, "3");
+	}
+
+	/// <summary>Stg8 to its door: the board with item23, the bar, then the door's question.</summary>
+	private static Play Stg8ToTheDoor()
+	{
+		Play p = Stage(8);
+		p.Do("wait 3");
+		Assert.Equal("stagetitle07", Play.Active("goStgTitle").GetComponent<UISprite>().spriteName);
+		p.Do("wait 6");
+		Assert.Equal("spot06", Play.Active("goBgTitle").GetComponent<UISprite>().spriteName);
+		Talk(p);
+		p.Do("send SceneManager ctrlGetItem item23", "tap goZmItemBgBatu", "tap item23icon(Clone)", "send SceneManager setBgCollider ita");
+		Assert.Contains("stg8 row 19", Talk(p));
+		Assert.Contains("[sound] play chikatobira", p.Do("send SceneManager setBgCollider tukaebou", "send SceneManager setBgCollider bg06tobira"));
+		Assert.Contains("stg8 row 39", Talk(p));
+		Assert.NotNull(Play.Active("event_bg6tobira(Clone)"));
+		return p;
+	}
+
+	[Fact]
+	public void Stg8DeclinedDoorKirisimaThenTheEndingEndingNumNames()
+	{
+		using Play p = Stg8ToTheDoor();
+		p.Do("send SceneManager cancelEnding", "send SceneManager setGoToNikai", "wait 1.6");
+		p.Do("tap goFooterRight", "wait 0.5", "tap goFooterRight", "wait 0.5", "tap goFullBody");
+		Assert.Contains("stg8 row 43", Talk(p));
+		p.Do("send SceneManager setGoToIkkai", "wait 1.6");
+		for (int i = 0; i < 4; i++) p.Do("tap goFooterRight", "wait 0.5");
+		Assert.Equal("spot06", Play.Active("goBgTitle").GetComponent<UISprite>().spriteName);
+		p.Do("send SceneManager setBgCollider bg06tobira");
+		Talk(p);
+		string strOut = p.Do("send SceneManager startEnding", "wait 2.6");
+		Assert.Equal("2", PlayerPrefs.GetString("EndingNum"));
+		Assert.Contains("[scene] Load\n[scene] NormalEnd2", strOut.Replace("\r", ""));
+	}
+
+	[Fact]
+	public void Stg8WithNoClassmateHeardLeadsToTheBadEnd()
+	{
+		using Play p = Stg8ToTheDoor();
+		string strOut = p.Do("send SceneManager startEnding", "wait 2.6");
+		Assert.Equal("3", PlayerPrefs.GetString("EndingNum"));
+		Assert.Contains("[scene] Load\n[scene] BadEnd", strOut.Replace("\r", ""));
+	}
+
+	[Fact]
 	public void SkipShowsOnlyWithThePaidRightAndLeavesTheTalksState()
 	{
 		using (Play p = Stage(2))
@@ -181,6 +380,24 @@ public class StageTests
 		p.Do("send SceneManager setBgCollider ofuda", "wait 4.2", "send SceneManager ctrlGetItem item31", "tap goZmItemBgBatu");
 		Assert.NotNull(Play.Active("kakusItemAllCompPanel(Clone)"));
 		Assert.Equal("1111111", PlayerPrefs.GetString("ItemGeted"));
+	}
+
+	[Fact]
+	public void EachStagesHiddenItemTakesItsOwnPlaceInItemGetedAndIsNotOfferedAgain()
+	{
+		using (Play p = Stage(5, ("NormalEndClear", "1")))
+		{
+			p.Do("wait 9");
+			Talk(p);
+			p.Do("send SceneManager ctrlGetItem item34", "tap goZmItemBgBatu");
+			Assert.Equal("0001000", PlayerPrefs.GetString("ItemGeted"));
+			Assert.NotNull(Play.Active("kakusItemGetPanel(Clone)"));
+		}
+		// kept from an earlier play: room 1 of Stg2 opens on the bare mirror, no charm to take
+		using Play p2 = Stage(2, ("NormalEndClear", "1"), ("ItemGeted", "1000000"));
+		p2.Do("wait 9");
+		Assert.Null(Play.Active("ofuda"));
+		Assert.Null(Play.Active("kagami"));
 	}
 
 	[Fact]
