@@ -9,8 +9,8 @@ public class GameManager : EndingManager {
 	public GameObject goAdButton2;
 	public GameObject goFadeIn;
 
-	// ゲーム管理用--------------
-	public bool bGameOver;
+	// ゲーム管理用（ゲームオーバーはステージのクラスが持つ）--------------
+	public bool bGameOver { get { return gameObject.GetComponent<StgBaseEnd>().bGameOver; } }
 
 	protected override void Awake(){
 		base.Awake();

@@ -245,6 +245,27 @@ public class StageTests
 	}
 
 	[Fact]
+	public void Stg6ScareThatEmptiesTheGaugeEndsTheGameBeforeItsTalk()
+	{
+		using Play p = Stage(6);
+		p.Do("wait 9");
+		Talk(p);
+		Play.Active("goEXP").GetComponent<UISprite>().fillAmount = 0.1f;
+		p.Do("send SceneManager setBgCollider kagami", "send SceneManager setKagamiEvent");
+		Talk(p);
+		p.Do("wait 3.6");
+		Talk(p);
+		p.Do("wait 4.6");
+		Talk(p);
+		// the gauge is empty: game over, and the talk after the scare waits for it
+		p.Do("wait 3.3");
+		Assert.True(Stg.bGameOver);
+		Assert.Null(Stg.ttTypingText);
+		Assert.Contains("[sound] play gameover", p.Do("wait 3.1"));
+		Assert.NotNull(Play.Active("GameOverPop(Clone)"));
+	}
+
+	[Fact]
 	public void Stg7DreamTitleClassroomSuitcaseKirisimaAndClear()
 	{
 		using Play p = Stage(7);
