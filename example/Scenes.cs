@@ -29,34 +29,11 @@ public static class Scenes
 		});
 		Host.AddScene("Game", () => {
 			GameObject go = new GameObject("SceneManager");
-			GameManager gm = go.AddComponent<GameManager>();
+			Stage(go.AddComponent<GameManager>());
 			go.AddComponent<ItemManager>();
-			Typer<TypingTextEnd>();
-			// the talk window holds its parts and the talk label; its "Tap" (shown by that name) is the tap area
-			GameObject goTalk = new GameObject("goTalkCommon");
-			foreach (string strPart in new[] { "WindowBack", "Tap", "FullLabel", "NameLabel", "uilFullLabel" }) new GameObject(strPart).transform.SetParent(goTalk.transform);
-			gm.goTap = goTalk.transform.FindChild("Tap").gameObject;
-			goTalk.SetActive(false);
-			GameObject goFooter = new GameObject("goFooterParrent");
-			new GameObject("goFooterLeft").transform.SetParent(goFooter.transform);
-			new GameObject("goFooterRight").transform.SetParent(goFooter.transform);
 			new GameObject("goStgTitle").AddComponent<UISprite>().gameObject.SetActive(false);
-			// the skip and the item zoom's close button
-			foreach (var (strName, strMethod) in new[] { ("goSkip", "ctrlSkip"), ("goZmItemBgBatu", "destroyZmItem") })
-			{
-				GameObject goBtn = new GameObject(strName);
-				MyLib.MyMethod.setBm(ref goBtn, strMethod, MyLib.MyDT.EnumBtnTarget.SceneManager, new string[0]);
-				goBtn.SetActive(false);
-			}
-			Hidden("goFade", "goAdButton2", "goMask", "goHeaderOff", "goTyperText", "goOverRay", "goOdokasiMask", "goTikatika", "goPowerGaugeEXPTika");
-			// the item icons select themselves when tapped; their select mark starts off, as in their prefab
-			for (int i = 1; i <= 38; i++)
-			{
-				GameObject goIcon = (GameObject)Resources.Load("Item/item" + i + "icon");
-				goIcon.tag = "ItemIcon";
-				MyLib.MyMethod.setBm(ref goIcon, "selectItem", MyLib.MyDT.EnumBtnTarget.SceneManager, new[] { i.ToString() });
-				goIcon.transform.FindChild("select" + i).GetComponent<UISprite>().enabled = false;
-			}
+			Hidden("goAdButton2");
+			for (int i = 1; i <= 38; i++) ItemIcon("Item/item" + i + "icon", i.ToString());
 		});
 		Ending<NormalEnd1>("NormalEnd1");
 		Ending<NormalEnd2>("NormalEnd2");
@@ -83,32 +60,43 @@ public static class Scenes
 	{
 		Host.AddScene(strScene, () => {
 			GameObject go = new GameObject("SceneManager");
-			EndingManager em = go.AddComponent<EndingManager>();
+			Stage(go.AddComponent<EndingManager>());
 			go.AddComponent<ItemEndingManager>();
 			go.AddComponent<T>();
-			Typer<TypingTextEnd>();
-			// the talk window holds its parts (its "Tap" is goTap) and the talk label; the footer holds the arrows
-			GameObject goTalk = new GameObject("goTalkCommon");
-			foreach (string strPart in new[] { "WindowBack", "Tap", "FullLabel", "NameLabel", "uilFullLabel" }) new GameObject(strPart).transform.SetParent(goTalk.transform);
-			em.goTap = goTalk.transform.FindChild("Tap").gameObject;
-			goTalk.SetActive(false);
-			GameObject goFooter = new GameObject("goFooterParrent");
-			new GameObject("goFooterLeft").transform.SetParent(goFooter.transform);
-			new GameObject("goFooterRight").transform.SetParent(goFooter.transform);
 			new GameObject("goBgTitle").AddComponent<UISprite>().gameObject.SetActive(false);
-			GameObject goSkip = new GameObject("goSkip");
-			MyLib.MyMethod.setBm(ref goSkip, "ctrlSkip", MyLib.MyDT.EnumBtnTarget.SceneManager, new string[0], false);
-			goSkip.SetActive(false);
-			GameObject goBatu = new GameObject("goZmItemBgBatu");
-			MyLib.MyMethod.setBm(ref goBatu, "destroyZmItem", MyLib.MyDT.EnumBtnTarget.SceneManager, new string[0], false);
-			goBatu.SetActive(false);
-			Hidden("goFade", "goMask", "goHeaderOff", "goTyperText", "goOverRay", "goOdokasiMask", "goTikatika", "goEXPTika", "goPowerGaugeEXPTika");
-			// the item icon selects itself when tapped; its select mark starts off, as in its prefab
-			GameObject goIcon = (GameObject)Resources.Load("Item/Item24icon");
-			goIcon.tag = "ItemIcon";
-			MyLib.MyMethod.setBm(ref goIcon, "selectItem", MyLib.MyDT.EnumBtnTarget.SceneManager, new[] { "24" });
-			goIcon.transform.FindChild("select24").GetComponent<UISprite>().enabled = false;
+			ItemIcon("Item/Item24icon", "24");
 		});
+	}
+
+	/// <summary>What a stage or ending scene holds beside its managers: the typer, the talk window with its
+	/// parts (its "Tap" is goTap) and the talk label, the footer with its arrows, the skip and the item
+	/// zoom's close button, and what starts hidden.</summary>
+	private static void Stage(EndingManager em)
+	{
+		Typer<TypingTextEnd>();
+		GameObject goTalk = new GameObject("goTalkCommon");
+		foreach (string strPart in new[] { "WindowBack", "Tap", "FullLabel", "NameLabel", "uilFullLabel" }) new GameObject(strPart).transform.SetParent(goTalk.transform);
+		em.goTap = goTalk.transform.FindChild("Tap").gameObject;
+		goTalk.SetActive(false);
+		GameObject goFooter = new GameObject("goFooterParrent");
+		new GameObject("goFooterLeft").transform.SetParent(goFooter.transform);
+		new GameObject("goFooterRight").transform.SetParent(goFooter.transform);
+		foreach (var (strName, strMethod) in new[] { ("goSkip", "ctrlSkip"), ("goZmItemBgBatu", "destroyZmItem") })
+		{
+			GameObject goBtn = new GameObject(strName);
+			MyLib.MyMethod.setBm(ref goBtn, strMethod, MyLib.MyDT.EnumBtnTarget.SceneManager, new string[0], false);
+			goBtn.SetActive(false);
+		}
+		Hidden("goFade", "goMask", "goHeaderOff", "goTyperText", "goOverRay", "goOdokasiMask", "goTikatika", "goEXPTika", "goPowerGaugeEXPTika");
+	}
+
+	/// <summary>An item icon's prefab: it selects its item when tapped, and its select mark starts off.</summary>
+	private static void ItemIcon(string strPrefab, string strNum)
+	{
+		GameObject goIcon = (GameObject)Resources.Load(strPrefab);
+		goIcon.tag = "ItemIcon";
+		MyLib.MyMethod.setBm(ref goIcon, "selectItem", MyLib.MyDT.EnumBtnTarget.SceneManager, new[] { strNum });
+		goIcon.transform.FindChild("select" + strNum).GetComponent<UISprite>().enabled = false;
 	}
 
 	/// <summary>Scene objects that start hidden: the fields of these names point at them.</summary>
