@@ -32,7 +32,7 @@ public static class Scenes
 			Stage(go.AddComponent<GameManager>());
 			go.AddComponent<ItemManager>();
 			new GameObject("goStgTitle").AddComponent<UISprite>().gameObject.SetActive(false);
-			Hidden("goAdButton2");
+			Hidden("goAdButton2", "goFadeIn");
 			for (int i = 1; i <= 38; i++) ItemIcon("Item/item" + i + "icon", i.ToString());
 		});
 		Ending<NormalEnd1>("NormalEnd1");

@@ -111,7 +111,7 @@ namespace UnityEngine
 		/// component type that the scene left null gets the scene object of the field's name, or a blank placeholder.</summary>
 		private static void FillFields(Component c)
 		{
-			if (!(c is MonoBehaviour)) return;
+			if (!(c is MonoBehaviour) || c.GetType().Assembly == typeof(Host).Assembly) return;
 			for (Type t = c.GetType(); t != null && t != typeof(MonoBehaviour); t = t.BaseType)
 				foreach (FieldInfo fi in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 				{
