@@ -25,23 +25,17 @@ public class UISprite : UIWidget
 	public float fillAmount { get { return fFill; } set { fFill = Mathf.Clamp01(value); } }
 }
 
-/// <summary>Steps through frames while playing; the frame count comes from no atlas here, so it plays for one second.</summary>
+/// <summary>Steps through its frames while playing; the frames live in an atlas that is missing art here.</summary>
 public class UISpriteAnimation : MonoBehaviour
 {
-	public int framesPerSecond = 30;
-	public bool loop = true;
 	public string namePrefix = "";
-	private float fTime;
+	public int frameIndex { get; private set; }
 	private bool bActive = true;
-	public bool isPlaying { get { return enabled && bActive; } }
 	public void Play() { bActive = true; }
-	public void Pause() { bActive = false; }
-	public void ResetToBeginning() { fTime = 0f; bActive = true; }
+	public void ResetToBeginning() { frameIndex = 0; bActive = true; }
 	private void Update()
 	{
-		if (!bActive) return;
-		fTime += Time.deltaTime;
-		if (!loop && fTime >= 1f) bActive = false;
+		if (bActive) frameIndex++;
 	}
 }
 
@@ -50,19 +44,14 @@ public abstract class UITweener : MonoBehaviour
 	public enum Style { Once, Loop, PingPong }
 	public Style style = Style.Once;
 	public float duration = 1f;
-	public float delay;
 	/// <summary>0 at `from`, 1 at `to`.</summary>
 	public float tweenFactor;
 	private float fAmountPerDelta = 1f;
-	private float fDelayLeft;
 
 	protected abstract void OnUpdate(float fFactor);
 
-	private void OnEnable() { fDelayLeft = delay; }
-
 	private void Update()
 	{
-		if (fDelayLeft > 0f) { fDelayLeft -= Time.deltaTime; return; }
 		tweenFactor += (duration > 0f ? Time.deltaTime / duration : 1f) * fAmountPerDelta;
 		if (style == Style.Loop && tweenFactor > 1f) tweenFactor -= 1f;
 		else if (style == Style.PingPong && (tweenFactor > 1f || tweenFactor < 0f))

@@ -37,7 +37,6 @@ namespace UnityEngine
 			else if (obj is Component c) Host.DestroyComponent(c);
 			else obj.bDestroyed = true;
 		}
-		public static void Destroy(Object obj, float t) { Destroy(obj); }
 		public static void DontDestroyOnLoad(Object obj)
 		{
 			GameObject go = obj as GameObject ?? (obj as Component)?.gameObject;
@@ -49,13 +48,11 @@ namespace UnityEngine
 			if (original is Component c) return Host.Clone(c.gameObject, null).GetComponent(c.GetType());
 			return original;
 		}
-		public static T Instantiate<T>(T original) where T : Object { return (T)Instantiate((Object)original); }
 	}
 
 	public class GameObject : Object
 	{
 		public string tag = "Untagged";
-		public int layer;
 		public readonly Transform transform;
 		internal readonly List<Component> listComponents = new List<Component>();
 		internal bool bActiveSelf = true;
@@ -135,8 +132,6 @@ namespace UnityEngine
 		{
 			return Host.Objects.Where(go => go.tag == strTag && go.activeInHierarchy).ToArray();
 		}
-
-		public bool CompareTag(string strTag) { return tag == strTag; }
 	}
 
 	public class Component : Object
@@ -148,7 +143,6 @@ namespace UnityEngine
 		public Component GetComponent(Type type) { return gameObject.GetComponent(type); }
 		public void SendMessage(string methodName) { gameObject.SendMessage(methodName); }
 		public void SendMessage(string methodName, object value) { gameObject.SendMessage(methodName, value); }
-		public bool CompareTag(string strTag) { return gameObject.tag == strTag; }
 	}
 
 	public class Behaviour : Component
@@ -205,11 +199,6 @@ namespace UnityEngine
 			object[] args = mi.GetParameters().Length == 0 ? null : new object[] { value };
 			return Host.StartCoroutine(this, (IEnumerator)mi.Invoke(this, args), methodName);
 		}
-		public void StopCoroutine(string methodName) { Host.StopCoroutines(this, methodName); }
-		public void StopCoroutine(Coroutine routine) { if (routine != null) routine.bDone = true; }
-		public void StopAllCoroutines() { Host.StopCoroutines(this, null); }
-
-		public static void print(object message) { Debug.Log(message); }
 	}
 
 	public class Transform : Component
@@ -235,15 +224,12 @@ namespace UnityEngine
 			if (bWas != gameObject.activeInHierarchy) Host.ActiveChanged(gameObject, !bWas);
 		}
 		public Transform root { get { return trParent == null ? this : trParent.root; } }
-		public int childCount { get { return listChildren.Count; } }
-		public Transform GetChild(int index) { return listChildren[index]; }
 
 		public Vector3 position
 		{
 			get { return trParent == null ? localPosition : trParent.position + localPosition; }
 			set { localPosition = trParent == null ? value : value - trParent.position; }
 		}
-		public Vector3 eulerAngles { get { return localEulerAngles; } set { localEulerAngles = value; } }
 
 		/// <summary>The direct child of that name (a path "a/b" goes down); a placeholder makes it on first ask.</summary>
 		public Transform Find(string strName)
@@ -265,15 +251,12 @@ namespace UnityEngine
 			return tr;
 		}
 		public Transform FindChild(string strName) { return Find(strName); }
-		public IEnumerator GetEnumerator() { return listChildren.ToList().GetEnumerator(); }
 	}
 
 	public struct Vector3
 	{
 		public float x, y, z;
 		public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
-		public Vector3(float x, float y) : this(x, y, 0f) {}
-		public static Vector3 zero { get { return new Vector3(0, 0, 0); } }
 		public static Vector3 one { get { return new Vector3(1, 1, 1); } }
 		public static Vector3 operator +(Vector3 a, Vector3 b) { return new Vector3(a.x + b.x, a.y + b.y, a.z + b.z); }
 		public static Vector3 operator -(Vector3 a, Vector3 b) { return new Vector3(a.x - b.x, a.y - b.y, a.z - b.z); }
@@ -287,20 +270,11 @@ namespace UnityEngine
 		public override string ToString() { return "(" + x.ToString("0.0") + ", " + y.ToString("0.0") + ", " + z.ToString("0.0") + ")"; }
 	}
 
-	public struct Vector2
-	{
-		public float x, y;
-		public Vector2(float x, float y) { this.x = x; this.y = y; }
-	}
-
 	public struct Color
 	{
 		public float r, g, b, a;
 		public Color(float r, float g, float b, float a) { this.r = r; this.g = g; this.b = b; this.a = a; }
-		public Color(float r, float g, float b) : this(r, g, b, 1f) {}
 		public static Color white { get { return new Color(1, 1, 1, 1); } }
-		public static Color black { get { return new Color(0, 0, 0, 1); } }
-		public static Color clear { get { return new Color(0, 0, 0, 0); } }
 	}
 
 	public struct Color32
@@ -313,7 +287,6 @@ namespace UnityEngine
 	public static class Mathf
 	{
 		public static float Clamp01(float f) { return f < 0f ? 0f : (f > 1f ? 1f : f); }
-		public static float Clamp(float f, float min, float max) { return f < min ? min : (f > max ? max : f); }
 		public static float Lerp(float a, float b, float t) { return a + (b - a) * Clamp01(t); }
 		public static int Max(int a, int b) { return a > b ? a : b; }
 	}
@@ -330,13 +303,11 @@ namespace UnityEngine
 		public static void InitState(int seed) { rnd = new System.Random(seed); }
 		public static int Range(int min, int max) { return max <= min ? min : rnd.Next(min, max); }
 		public static float Range(float min, float max) { return min + (float)rnd.NextDouble() * (max - min); }
-		public static float value { get { return (float)rnd.NextDouble(); } }
 	}
 
 	public static class Debug
 	{
 		public static void Log(object message) { Console.WriteLine(message); }
-		public static void LogWarning(object message) { Console.WriteLine("warning: " + message); }
 		public static void LogError(object message) { Console.WriteLine("error: " + message); }
 	}
 
@@ -353,13 +324,7 @@ namespace UnityEngine
 	}
 
 	/// <summary>A box collider: its enabled flag decides whether the widget takes taps.</summary>
-	public class BoxCollider : Behaviour
-	{
-		public Vector3 size;
-		public Vector3 center;
-	}
-
-	public class Camera : Behaviour {}
+	public class BoxCollider : Behaviour {}
 
 	public class AudioClip : Object {}
 
