@@ -11,6 +11,16 @@ public class StageTests
 		return p;
 	}
 
+	/// <summary>The stage, its title sprite at 3 s, then 6 s more for its first talk.</summary>
+	private static Play Titled(int iStg)
+	{
+		Play p = Stage(iStg);
+		p.Do("wait 3");
+		Assert.Equal("stagetitle0" + (iStg - 1), Play.Active("goStgTitle").GetComponent<UISprite>().spriteName);
+		p.Do("wait 6");
+		return p;
+	}
+
 	private static StgBaseEnd Stg { get { return Play.Manager<StgBaseEnd>(); } }
 
 	/// <summary>Taps the talk on to its end; returns what it printed.</summary>
@@ -85,10 +95,7 @@ public class StageTests
 	[Fact]
 	public void Stg3ClassmatesSuitcaseItemsCombinedSawAndClear()
 	{
-		using Play p = Stage(3);
-		p.Do("wait 3");
-		Assert.Equal("stagetitle02", Play.Active("goStgTitle").GetComponent<UISprite>().spriteName);
-		p.Do("wait 6");
+		using Play p = Titled(3);
 		Assert.Equal("spot02", Play.Active("goBgTitle").GetComponent<UISprite>().spriteName);
 		Assert.Contains("stg3 row 25", Talk(p));
 		foreach (string strMove in new[] { "goFooterLeft", "goFooterRight goFooterRight", "goFooterRight" })
@@ -127,10 +134,7 @@ public class StageTests
 	[Fact]
 	public void Stg4UpstairsReikaCricketItemsCombinedDrainDoorAndClear()
 	{
-		using Play p = Stage(4);
-		p.Do("wait 3");
-		Assert.Equal("stagetitle03", Play.Active("goStgTitle").GetComponent<UISprite>().spriteName);
-		p.Do("wait 6");
+		using Play p = Titled(4);
 		Assert.Contains("stg4 row 21", Talk(p));
 		// the first talk's end takes the class upstairs
 		p.Do("wait 3");
@@ -165,10 +169,7 @@ public class StageTests
 	[Fact]
 	public void Stg5RoomReikaBooksShelvedGhostCharmAndClear()
 	{
-		using Play p = Stage(5);
-		p.Do("wait 3");
-		Assert.Equal("stagetitle04", Play.Active("goStgTitle").GetComponent<UISprite>().spriteName);
-		p.Do("wait 6");
+		using Play p = Titled(5);
 		Assert.Equal("spot09", Play.Active("goBgTitle").GetComponent<UISprite>().spriteName);
 		Talk(p);
 		// into room 9, downstairs to Reika in room 5
@@ -207,10 +208,7 @@ public class StageTests
 	[Fact]
 	public void Stg6MirrorScaresHandChoiceAndTheLastScareToClear()
 	{
-		using Play p = Stage(6);
-		p.Do("wait 3");
-		Assert.Equal("stagetitle05", Play.Active("goStgTitle").GetComponent<UISprite>().spriteName);
-		p.Do("wait 6");
+		using Play p = Titled(6);
 		Talk(p);
 		Assert.Contains("item19", Stg.listItem);
 		// the mirror's scare costs courage, then its talk
@@ -304,10 +302,7 @@ public class StageTests
 	/// <summary>Stg8 to its door: the board with item23, the bar, then the door's question.</summary>
 	private static Play Stg8ToTheDoor()
 	{
-		Play p = Stage(8);
-		p.Do("wait 3");
-		Assert.Equal("stagetitle07", Play.Active("goStgTitle").GetComponent<UISprite>().spriteName);
-		p.Do("wait 6");
+		Play p = Titled(8);
 		Assert.Equal("spot06", Play.Active("goBgTitle").GetComponent<UISprite>().spriteName);
 		Talk(p);
 		p.Do("send SceneManager ctrlGetItem item23", "tap goZmItemBgBatu", "tap item23icon(Clone)", "send SceneManager setBgCollider ita");
