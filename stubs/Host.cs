@@ -121,8 +121,7 @@ namespace UnityEngine
 					bool bGo = fi.FieldType == typeof(GameObject);
 					bool bStub = typeof(Component).IsAssignableFrom(fi.FieldType) && fi.FieldType.Assembly == typeof(Host).Assembly && !fi.FieldType.IsAbstract;
 					if (!(bGo || bStub) || (fi.GetValue(c) as Object) != null) continue;
-					GameObject go = Objects.FirstOrDefault(o => o.name == fi.Name && o.bInScene);
-					if (go == null) { go = new GameObject(fi.Name); go.bPlaceholder = true; }
+					GameObject go = Objects.FirstOrDefault(o => o.name == fi.Name) ?? GameObject.Blank(fi.Name, true);
 					fi.SetValue(c, bGo ? (object)go : go.GetComponent(fi.FieldType) ?? go.AddComponent(fi.FieldType));
 				}
 		}

@@ -123,9 +123,13 @@ namespace UnityEngine
 		{
 			GameObject go = Host.FindActive(name);
 			if (go != null || name.EndsWith("(Clone)")) return go;
-			go = new GameObject(name);
-			go.bPlaceholder = true;
-			return go;
+			return Blank(name, true);
+		}
+
+		/// <summary>A blank placeholder for missing art: in the scene, or (a prefab) outside it.</summary>
+		internal static GameObject Blank(string strName, bool bScene)
+		{
+			return new GameObject(strName, bScene) { bPlaceholder = true };
 		}
 
 		public static GameObject[] FindGameObjectsWithTag(string strTag)
@@ -240,10 +244,8 @@ namespace UnityEngine
 				Transform trNext = tr.listChildren.FirstOrDefault(c => c.gameObject.name == strPart && !c.gameObject.bDestroyed);
 				if (trNext == null && tr.gameObject.bPlaceholder)
 				{
-					GameObject go = new GameObject(strPart, tr.gameObject.bInScene);
-					go.bPlaceholder = true;
-					go.transform.SetParent(tr);
-					trNext = go.transform;
+					trNext = GameObject.Blank(strPart, tr.gameObject.bInScene).transform;
+					trNext.SetParent(tr);
 				}
 				if (trNext == null) return null;
 				tr = trNext;
@@ -362,7 +364,7 @@ namespace UnityEngine
 				? System.IO.Directory.GetFiles(strDir).FirstOrDefault(f => System.IO.Path.GetFileNameWithoutExtension(f) == System.IO.Path.GetFileName(path))
 				: null;
 			if (strFile != null) o = new TextAsset { name = System.IO.Path.GetFileName(path), text = System.IO.File.ReadAllText(strFile) };
-			else o = new GameObject(System.IO.Path.GetFileName(path), false) { bPlaceholder = true };
+			else o = GameObject.Blank(System.IO.Path.GetFileName(path), false);
 			dicLoaded[path] = o;
 			return o;
 		}
