@@ -12,12 +12,7 @@ public static class Player
 	{
 		Scenes.Register();
 		Host.Reset();
-		SceneManagerLoad("Title");
-	}
-
-	private static void SceneManagerLoad(string strScene)
-	{
-		UnityEngine.SceneManagement.SceneManager.LoadScene(strScene);
+		UnityEngine.SceneManagement.SceneManager.LoadScene("Title");
 		Host.Flush();
 	}
 
