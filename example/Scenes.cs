@@ -18,7 +18,8 @@ public static class Scenes
 			GameObject go = new GameObject("SceneManager");
 			go.AddComponent<TitleManager>();
 			go.AddComponent<CompleteProject.PurchaseM>();
-			Hidden("goAllNonActive", "goFadeIn", "goTitleLogo", "goMenuPopUp", "goStgSelectPopUp", "goBtn");
+			Hidden("goAllNonActive", "goFadeIn", "goMenuPopUp", "goStgSelectPopUp", "goBtn");
+			HiddenSprite("goTitleLogo");
 			new GameObject("Minamo").AddComponent<UISpriteAnimation>().gameObject.AddComponent<Minamo>();
 			new GameObject("annasakupuru").AddComponent<TweenPosition>().gameObject.AddComponent<annasakupuru>();
 		});
@@ -31,7 +32,7 @@ public static class Scenes
 			GameObject go = new GameObject("SceneManager");
 			Stage(go.AddComponent<GameManager>());
 			go.AddComponent<ItemManager>();
-			new GameObject("goStgTitle").AddComponent<UISprite>().gameObject.SetActive(false);
+			HiddenSprite("goStgTitle");
 			Hidden("goAdButton2", "goFadeIn");
 			for (int i = 1; i <= 38; i++) ItemIcon("Item/item" + i + "icon", i.ToString());
 		});
@@ -63,7 +64,7 @@ public static class Scenes
 			Stage(go.AddComponent<EndingManager>());
 			go.AddComponent<ItemEndingManager>();
 			go.AddComponent<T>();
-			new GameObject("goBgTitle").AddComponent<UISprite>().gameObject.SetActive(false);
+			HiddenSprite("goBgTitle");
 			ItemIcon("Item/Item24icon", "24");
 		});
 	}
@@ -103,6 +104,12 @@ public static class Scenes
 	public static void Hidden(params string[] strArrName)
 	{
 		foreach (string strName in strArrName) new GameObject(strName).SetActive(false);
+	}
+
+	/// <summary>Sprites that start hidden: the titles and the logo, whose alpha the scripts fade or blink.</summary>
+	public static void HiddenSprite(string strName)
+	{
+		new GameObject(strName).AddComponent<UISprite>().gameObject.SetActive(false);
 	}
 
 	/// <summary>The typer on "TyperManager", at the speeds the scenes set.</summary>

@@ -17,6 +17,12 @@ public class TitleTests
 		p.Do("wait 3", "send SceneManager touchAvailable");
 		Assert.NotNull(Play.Active("goBtn"));
 		Assert.Null(Play.Active("goAllNonActive"));
+		// 36秒でロゴが点滅を始める
+		UISprite uisLogo = Play.Active("goTitleLogo").GetComponent<UISprite>();
+		p.Do("wait 30.1");
+		float fAlpha = uisLogo.alpha;
+		p.Do("wait 0.5");
+		Assert.Equal(1f - fAlpha, uisLogo.alpha);
 	}
 
 	[Fact]
