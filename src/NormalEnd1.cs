@@ -1681,6 +1681,7 @@ public class NormalEnd1 : StgBaseEnd {
 				StartCoroutine("scSuitCaseThrow");
 				break;
 			case "110":
+			case "120":
 				StartCoroutine("scInKousya");
 				break;
 			case "125":

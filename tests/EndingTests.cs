@@ -97,6 +97,8 @@ public class EndingTests
 		Assert.NotNull(Play.Active("ZmItem_item24(Clone)"));
 		Assert.Same(Play.Active("goBottomObj").transform, Play.Active("ZmItem_item24(Clone)").transform.parent);
 		Assert.Equal("NormalEnd2 row 41", Label());
+		// the zoom's line is the whole talk: no skip that would replay the last skipped event
+		Assert.Null(Play.Active("goSkip"));
 		Assert.NotNull(Play.Active("goZmItemBgBatu"));
 		p.Do("tap Item24icon(Clone)");
 		Assert.Equal("item24", Play.Manager<NormalEnd2>().strItemNameForGousei);
@@ -180,15 +182,29 @@ public class EndingTests
 	}
 
 	[Fact]
-	public void BadEndWritesNoClearRecordAndItsLogoLeadsBackToTitle()
+	public void BadEndPlaysThroughToItsLogoWritesNoClearRecordAndLeadsBackToTitle()
 	{
-		using Play p = Open("3", true);
-		p.Do("tap goSkip", "wait 5", "tap goSkip", "wait 7", "tap goSkip", "wait 6", "tap goSkip", "wait 5");
+		using Play p = Open("3");
+		// talk 13 runs on to the fire's close (row 16), talk 17 to the logo (row 20)
+		p.TalkUntil("BadEnd row 20");
+		p.Do("wait 5");
 		Assert.NotNull(Play.Active("BadEndLogo(Clone)"));
 		p.Do("send SceneManager setProfileKaihouPanel", "wait 6.6");
 		Assert.Equal("Title", Host.strSceneName);
 		Assert.Equal("000000", PlayerPrefs.GetString("StageCreared"));
 		Assert.False(PlayerPrefs.HasKey("NormalEndClear"));
+	}
+
+	[Fact]
+	public void NormalEnd1SkipFromTalk120LeadsToTheSiteWhoseTalkRunsOnToTheSearch()
+	{
+		using Play p = Open("1", true);
+		p.Do("tap goSkip", "wait 8", "tap goSkip", "wait 3", "tap goSkip", "wait 3");
+		p.TalkUntil("NormalEnd1 row 120");
+		p.Do("tap goSkip", "wait 6");
+		Assert.Equal("NormalEnd1 row 125", Label());
+		Assert.Contains("[sound] play view", p.TalkUntil("NormalEnd1 row 133") + p.Do("wait 3"));
+		Assert.Equal("spot06", Play.Active("goBgTitle").GetComponent<UISprite>().spriteName);
 	}
 
 	[Fact]

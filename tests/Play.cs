@@ -33,6 +33,23 @@ public class Play : IDisposable
 		return sw.ToString().Substring(iStart);
 	}
 
+	/// <summary>In a stage or ending: taps the talk on to its end; returns what it printed.</summary>
+	public string Talk()
+	{
+		string strOut = "";
+		// the typer is dropped at the talk's end; the tap area may be hidden for a while inside a talk
+		for (int i = 0; i < 100 && Manager<StgBaseEnd>().ttTypingText != null; i++) strOut += Active("Tap") == null ? Do("wait 1") : Do("wait 2", "tap Tap");
+		return strOut;
+	}
+
+	/// <summary>Plays talk after talk, as the events between them start them, until strText is printed.</summary>
+	public string TalkUntil(string strText)
+	{
+		string strOut = "";
+		for (int i = 0; i < 30 && !strOut.Contains(strText); i++) strOut += Do("wait 1") + Talk();
+		return strOut;
+	}
+
 	public string Output { get { return sw.ToString(); } }
 	public static GameObject Active(string strName) { return Host.FindActive(strName); }
 	public static T Manager<T>() where T : Component { return Host.FindActive("SceneManager").GetComponent<T>(); }

@@ -23,15 +23,6 @@ public class StageTests
 
 	private static StgBaseEnd Stg { get { return Play.Manager<StgBaseEnd>(); } }
 
-	/// <summary>Taps the talk on to its end; returns what it printed.</summary>
-	private static string Talk(Play p)
-	{
-		string strOut = "";
-		// the typer is dropped at the talk's end; the tap area may be hidden for a while inside a talk
-		for (int i = 0; i < 100 && Stg.ttTypingText != null; i++) strOut += Play.Active("Tap") == null ? p.Do("wait 1") : p.Do("wait 2", "tap Tap");
-		return strOut;
-	}
-
 	private static void Clears(Play p, int iStg, string strWait)
 	{
 		string strOut = p.Do("wait " + strWait);
@@ -49,7 +40,7 @@ public class StageTests
 		Assert.Equal("stagetitle01", Play.Active("goStgTitle").GetComponent<UISprite>().spriteName);
 		Assert.Contains("[talk] stg2 row 1\n", p.Do("wait 7").Replace("\r", ""));
 		Assert.Null(Play.Active("goStgTitle"));
-		Assert.Contains("[talk] stg2 row 21", Talk(p));
+		Assert.Contains("[talk] stg2 row 21", p.Talk());
 		// the pen from the shoe box, used on the chalk box: the key, then the door of room 4
 		p.Do("send SceneManager setBgCollider getabako", "send SceneManager ctrlGetItem item1");
 		Assert.NotNull(Play.Active("ZmItem_item1(Clone)"));
@@ -57,38 +48,38 @@ public class StageTests
 		p.Do("tap goZmItemBgBatu", "send SceneManager closeBgZoom", "send SceneManager setBgCollider kokuban", "tap item1icon(Clone)");
 		Assert.Equal("item1", Stg.strItemNameForUse);
 		p.Do("send SceneManager setBgCollider tyoukuafureru", "send SceneManager setBgCollider tyoukuafureru");
-		Talk(p);
+		p.Talk();
 		Assert.DoesNotContain("item1", Stg.listItem);
 		p.Do("wait 2.5");
-		Talk(p);
+		p.Talk();
 		p.Do("send SceneManager setBgCollider tyoukuafureru", "wait 1");
-		Assert.Contains("stg2 row 157", Talk(p));
+		Assert.Contains("stg2 row 157", p.Talk());
 		p.Do("send SceneManager ctrlGetItem item2", "tap goZmItemBgBatu", "send SceneManager closeBgZoom");
 		for (int i = 0; i < 4; i++) p.Do("tap goFooterLeft", "wait 0.5");
 		Assert.Equal("spot04", Play.Active("goBgTitle").GetComponent<UISprite>().spriteName);
 		p.Do("tap item2icon(Clone)", "send SceneManager setBgCollider bg04tobira", "wait 2.5");
-		Assert.Contains("stg2 row 165", Talk(p));
+		Assert.Contains("stg2 row 165", p.Talk());
 		Assert.Contains("[sound] play hikido", p.Do("send SceneManager setBgCollider bg04tobira", "wait 2.5"));
 		p.Do("send SceneManager setGoToRoom", "wait 1.6");
 		Assert.NotNull(Play.Active("goFooterParrent"));
 		// the locked door of room 1, then the four classmates in their order, the book and the gathering
 		for (int i = 0; i < 3; i++) p.Do("tap goFooterLeft", "wait 0.5");
 		p.Do("send SceneManager setBgCollider bg01tobira", "wait 1.5");
-		Talk(p);
+		p.Talk();
 		foreach (string strMove in new[] { "goFooterRight goFooterRight", "goFooterLeft goFooterLeft", "goFooterLeft goFooterLeft", "goFooterRight" })
 		{
 			foreach (string strBtn in strMove.Split(' ')) p.Do("tap " + strBtn, "wait 0.5");
 			p.Do("tap goFullBody");
-			Talk(p);
+			p.Talk();
 		}
 		p.Do("send SceneManager setBgCollider book2");
-		Talk(p);
+		p.Talk();
 		p.Do("tap goFooterRight", "wait 0.5", "tap goFooterRight", "wait 0.5");
 		Assert.NotNull(Play.Active("charasyuugou"));
 		p.Do("send SceneManager setBgCollider charasyuugou");
-		Assert.Contains("stg2 row 174\n[sound] play cancel\n[sound] play hitokage", Talk(p).Replace("\r", ""));
+		Assert.Contains("stg2 row 174\n[sound] play cancel\n[sound] play hitokage", p.Talk().Replace("\r", ""));
 		p.Do("wait 2.5");
-		Assert.Contains("stg2 row 186", Talk(p));
+		Assert.Contains("stg2 row 186", p.Talk());
 		Clears(p, 2, "3");
 	}
 
@@ -97,19 +88,23 @@ public class StageTests
 	{
 		using Play p = Titled(3);
 		Assert.Equal("spot02", Play.Active("goBgTitle").GetComponent<UISprite>().spriteName);
-		Assert.Contains("stg3 row 25", Talk(p));
+		Assert.Contains("stg3 row 25", p.Talk());
+		// a common talk is one line: the scribble's does not run on into the stage's rows
+		string strScribble = p.Do("send SceneManager setBgCollider rakugaki") + p.Talk();
+		Assert.Contains("common row 33", strScribble);
+		Assert.DoesNotContain("stg3 row 34", strScribble);
 		foreach (string strMove in new[] { "goFooterLeft", "goFooterRight goFooterRight", "goFooterRight" })
 		{
 			foreach (string strBtn in strMove.Split(' ')) p.Do("tap " + strBtn, "wait 0.5");
 			p.Do("tap goFullBody");
-			Talk(p);
+			p.Talk();
 		}
 		// the suitcase: its question, "no", then item4
 		p.Do("send SceneManager setBgCollider suitcase");
-		Assert.Contains("stg3 row 111", Talk(p));
+		Assert.Contains("stg3 row 111", p.Talk());
 		Assert.NotNull(Play.Active("question"));
 		p.Do("send SceneManager noSuitCaseGimmick");
-		Assert.Contains("stg3 row 142", Talk(p));
+		Assert.Contains("stg3 row 142", p.Talk());
 		Assert.NotNull(Play.Active("ZmItem_item4(Clone)"));
 		Assert.Equal("stg3 row 177", Play.Active("uilFullLabel").GetComponent<UILabel>().text);
 		// item4 onto item1 gives item3
@@ -119,15 +114,15 @@ public class StageTests
 		Assert.NotNull(Play.Active("ZmItem_item3(Clone)"));
 		// the saw, its talk, then Reika in room 2 takes it
 		p.Do("wait 2", "tap goZmItemBgBatu", "send SceneManager setBgCollider nokogiri", "tap goZmItemBgBatu");
-		Assert.Contains("stg3 row 184", Talk(p));
+		Assert.Contains("stg3 row 184", p.Talk());
 		p.Do("tap goFooterLeft", "wait 0.5", "tap goFooterLeft", "wait 0.5");
 		Assert.NotNull(Play.Active("reika"));
 		p.Do("tap item6icon(Clone)", "send SceneManager setBgCollider reika");
-		string strOut = Talk(p);
+		string strOut = p.Talk();
 		Assert.Contains("[sound] play nokogiri", strOut);
 		Assert.Contains("stg3 row 197", strOut);
 		p.Do("wait 3.5");
-		Assert.Contains("stg3 row 215", Talk(p));
+		Assert.Contains("stg3 row 215", p.Talk());
 		Clears(p, 3, "3");
 	}
 
@@ -135,34 +130,46 @@ public class StageTests
 	public void Stg4UpstairsReikaCricketItemsCombinedDrainDoorAndClear()
 	{
 		using Play p = Titled(4);
-		Assert.Contains("stg4 row 21", Talk(p));
+		Assert.Contains("stg4 row 21", p.Talk());
 		// the first talk's end takes the class upstairs
 		p.Do("wait 3");
 		Assert.Equal("spot08", Play.Active("goBgTitle").GetComponent<UISprite>().spriteName);
-		Assert.Contains("stg4 row 34", Talk(p));
+		Assert.Contains("stg4 row 34", p.Talk());
 		p.Do("send SceneManager setBgCollider todana", "tap goFullBody");
-		Assert.Contains("stg4 row 49", Talk(p));
-		p.Do("send SceneManager closeBgZoom", "send SceneManager ctrlGetItem item9", "wait 2", "tap goZmItemBgBatu");
-		Talk(p);
+		Assert.Contains("stg4 row 49", p.Talk());
+		// the driver in the shelf's zoom, then Reika on the shelf (its still's tap): the shelf falls and gives item9
+		p.Do("send SceneManager ctrlGetItem item8", "wait 2", "tap goZmItemBgBatu");
+		Assert.Contains("stg4 row 126", p.Talk());
+		p.Do("send SceneManager setEventTap tana 130");
+		// the shelf falls (talk 139 after 2 s), is pushed over (talk 152 after 2 s more), and item9 comes out
+		string strFall = p.TalkUntil("stg4 row 161");
+		Assert.Contains("stg4 row 151", strFall);
+		Assert.NotNull(Play.Active("ZmItem_item9(Clone)"));
+		p.Do("wait 2", "tap goZmItemBgBatu");
+		p.Talk();
+		p.Do("send SceneManager closeBgZoom");
 		// the cricket in the sink jumps out once item9 is held
 		p.Do("send SceneManager setBgCollider nagasidai");
 		Assert.NotNull(Play.Active("kamadouma"));
 		p.Do("send SceneManager startKamadoumaTobi", "wait 0.6");
-		Talk(p);
+		p.Talk();
 		p.Do("wait 3.5");
-		// item12 held onto item10 gives item13, which opens the drain: item14
-		p.Do("send SceneManager ctrlGetItem item10", "tap goZmItemBgBatu", "send SceneManager ctrlGetItem item12", "tap goZmItemBgBatu");
+		// the driver held onto item9 cracks it: item10; item12 held onto item10 gives item13, which opens the drain: item14
+		p.Do("tap item9icon(Clone)", "tap item9icon(Clone)", "tap item8icon(Clone)", "send SceneManager setItemGousei 9");
+		p.Talk();
+		Assert.NotNull(Play.Active("ZmItem_item10(Clone)"));
+		p.Do("tap goZmItemBgBatu", "send SceneManager ctrlGetItem item12", "tap goZmItemBgBatu");
 		p.Do("tap item10icon(Clone)", "tap item10icon(Clone)", "tap item12icon(Clone)", "send SceneManager setItemGousei 10");
-		Assert.Equal(new[] { "item9", "item13" }, Stg.listItem.ToArray());
+		Assert.Equal(new[] { "item13" }, Stg.listItem.ToArray());
 		p.Do("wait 2", "tap goZmItemBgBatu", "send SceneManager setBgCollider nagasidai", "tap item13icon(Clone)", "send SceneManager setBgCollider haisuikoufuta");
-		Assert.Contains("stg4 row 215", Talk(p));
+		Assert.Contains("stg4 row 215", p.Talk());
 		Assert.NotNull(Play.Active("ZmItem_item14(Clone)"));
 		p.Do("tap goZmItemBgBatu", "send SceneManager closeBgZoom", "tap goFooterRight", "wait 0.5");
 		Assert.Equal("spot09", Play.Active("goBgTitle").GetComponent<UISprite>().spriteName);
 		p.Do("tap item14icon(Clone)", "send SceneManager setBgCollider bg9tobira", "wait 2.1");
-		Assert.Contains("stg4 row 231", Talk(p));
+		Assert.Contains("stg4 row 231", p.Talk());
 		Assert.Contains("[sound] play hitokage", p.Do("wait 4.1"));
-		Assert.Contains("stg4 row 250", Talk(p));
+		Assert.Contains("stg4 row 250", p.Talk());
 		Clears(p, 4, "3");
 	}
 
@@ -171,37 +178,37 @@ public class StageTests
 	{
 		using Play p = Titled(5);
 		Assert.Equal("spot09", Play.Active("goBgTitle").GetComponent<UISprite>().spriteName);
-		Talk(p);
+		p.Talk();
 		// into room 9, downstairs to Reika in room 5
 		p.Do("send SceneManager setBgCollider bg9tobira", "wait 2.1", "send SceneManager setGoToRoom", "wait 2.6");
-		Assert.Contains("stg5 row 21", Talk(p));
+		Assert.Contains("stg5 row 21", p.Talk());
 		p.Do("send SceneManager setGoToIkkai", "wait 1.6");
 		for (int i = 0; i < 3; i++) p.Do("tap goFooterRight", "wait 0.5");
 		Assert.Equal("spot05", Play.Active("goBgTitle").GetComponent<UISprite>().spriteName);
 		p.Do("tap goFullBody");
-		Assert.Contains("stg5 row 75", Talk(p));
+		Assert.Contains("stg5 row 75", p.Talk());
 		// the three books, shelved in their gaps in the library
 		p.Do("send SceneManager setBgCollider book2", "tap goZmItemBgBatu", "send SceneManager setBgCollider todanabook", "tap goZmItemBgBatu");
 		p.Do("send SceneManager setGoToNikai", "wait 1.6");
 		for (int i = 0; i < 3; i++) p.Do("tap goFooterRight", "wait 0.5");
 		Assert.Equal("spot11", Play.Active("goBgTitle").GetComponent<UISprite>().spriteName);
 		p.Do("send SceneManager setBgCollider hondana");
-		Assert.Contains("stg5 row 146", Talk(p));
+		Assert.Contains("stg5 row 146", p.Talk());
 		p.Do("send SceneManager setBgCollider bookSecond", "tap goZmItemBgBatu");
 		Assert.Equal(new[] { "item17", "item18", "item15" }, Stg.listItem.ToArray());
 		foreach (var (strItem, iGap) in new[] { ("item17", 1), ("item15", 2), ("item18", 3) })
 			p.Do("tap " + strItem + "icon(Clone)", "send SceneManager setBgCollider hondanasukima" + iGap);
 		Assert.Empty(Stg.listItem);
 		p.Do("wait 8.1");
-		Assert.Contains("stg5 row 157", Talk(p));
+		Assert.Contains("stg5 row 157", p.Talk());
 		// closing the shelf brings the ghost; its torn charm gives item19, and closing that the end
 		p.Do("send SceneManager closeBgZoom", "wait 2.1");
-		Assert.Contains("stg5 row 173", Talk(p));
+		Assert.Contains("stg5 row 173", p.Talk());
 		p.Do("send SceneManager setBgCollider yaburetaofuda");
-		Talk(p);
+		p.Talk();
 		Assert.NotNull(Play.Active("ZmItem_item19(Clone)"));
 		p.Do("tap goZmItemBgBatu");
-		Assert.Contains("stg5 row 211", Talk(p));
+		Assert.Contains("stg5 row 211", p.Talk());
 		Clears(p, 5, "3");
 	}
 
@@ -209,36 +216,36 @@ public class StageTests
 	public void Stg6MirrorScaresHandChoiceAndTheLastScareToClear()
 	{
 		using Play p = Titled(6);
-		Talk(p);
+		p.Talk();
 		Assert.Contains("item19", Stg.listItem);
 		// the mirror's scare costs courage, then its talk
 		p.Do("send SceneManager setBgCollider kagami", "send SceneManager setKagamiEvent");
-		Assert.Contains("stg6 row 167", Talk(p));
+		Assert.Contains("stg6 row 167", p.Talk());
 		p.Do("wait 3.6");
-		Assert.Contains("stg6 row 172", Talk(p));
+		Assert.Contains("stg6 row 172", p.Talk());
 		p.Do("wait 4.6");
-		Assert.Contains("stg6 row 173", Talk(p));
+		Assert.Contains("stg6 row 173", p.Talk());
 		p.Do("wait 3.3");
 		Assert.Equal(0.8f, Play.Active("goEXP").GetComponent<UISprite>().fillAmount, 3);
-		Assert.Contains("stg6 row 184", Talk(p));
+		Assert.Contains("stg6 row 184", p.Talk());
 		// Kirisima's hand in room 3: "yes", and the hand's scare
 		p.Do("tap goFooterRight", "wait 0.5", "tap goFooterRight", "wait 2");
-		Assert.Contains("stg6 row 188", Talk(p));
+		Assert.Contains("stg6 row 188", p.Talk());
 		Assert.NotNull(Play.Active("event_kirisimahand(Clone)"));
 		p.Do("send SceneManager choiceYesKirisimaHand");
-		Assert.Contains("stg6 row 204", Talk(p));
+		Assert.Contains("stg6 row 204", p.Talk());
 		p.Do("wait 1.6");
-		Assert.Contains("stg6 row 205", Talk(p));
+		Assert.Contains("stg6 row 205", p.Talk());
 		p.Do("wait 3.3");
 		Assert.Equal(0.3f, Play.Active("goEXP").GetComponent<UISprite>().fillAmount, 3);
 		p.Do("wait 3.6");
 		Assert.Equal("spot07", Play.Active("goBgTitle").GetComponent<UISprite>().spriteName);
-		Assert.Contains("stg6 row 239", Talk(p));
+		Assert.Contains("stg6 row 239", p.Talk());
 		// upstairs, room 9: the last scare and the clear
 		p.Do("send SceneManager setGoToNikai", "wait 1.6", "tap goFooterRight", "wait 2");
-		Assert.Contains("stg6 row 265", Talk(p));
+		Assert.Contains("stg6 row 265", p.Talk());
 		p.Do("wait 1.1");
-		Assert.Contains("stg6 row 267", Talk(p));
+		Assert.Contains("stg6 row 267", p.Talk());
 		Clears(p, 6, "3");
 	}
 
@@ -247,14 +254,14 @@ public class StageTests
 	{
 		using Play p = Stage(6);
 		p.Do("wait 9");
-		Talk(p);
+		p.Talk();
 		Play.Active("goEXP").GetComponent<UISprite>().fillAmount = 0.1f;
 		p.Do("send SceneManager setBgCollider kagami", "send SceneManager setKagamiEvent");
-		Talk(p);
+		p.Talk();
 		p.Do("wait 3.6");
-		Talk(p);
+		p.Talk();
 		p.Do("wait 4.6");
-		Talk(p);
+		p.Talk();
 		// the gauge is empty: game over, and the talk after the scare waits for it
 		p.Do("wait 3.3");
 		Assert.True(Stg.bGameOver);
@@ -269,33 +276,33 @@ public class StageTests
 		using Play p = Stage(7);
 		// the dream: talks joined by white fades, until the title
 		string strOut = "";
-		for (int i = 0; i < 60 && Play.Active("goStgTitle") == null; i++) strOut += Talk(p) + p.Do("wait 1");
+		for (int i = 0; i < 60 && Play.Active("goStgTitle") == null; i++) strOut += p.Talk() + p.Do("wait 1");
 		Assert.Contains("[sound] play kaisou", p.Output);
 		Assert.Contains("stg7 row 63", strOut);
 		Assert.Equal("stagetitle06", Play.Active("goStgTitle").GetComponent<UISprite>().spriteName);
 		p.Do("wait 6.1");
-		Assert.Contains("stg7 row 66", Talk(p));
-		for (int i = 0; i < 3; i++) strOut = p.Do("wait 5.1") + Talk(p);
+		Assert.Contains("stg7 row 66", p.Talk());
+		for (int i = 0; i < 3; i++) strOut = p.Do("wait 5.1") + p.Talk();
 		Assert.Contains("stg7 row 81", strOut);
 		// Kirisima in room 8 takes item22: the way down opens
 		p.Do("tap goFooterLeft", "wait 0.5");
 		Assert.Equal("spot08", Play.Active("goBgTitle").GetComponent<UISprite>().spriteName);
 		p.Do("send SceneManager ctrlGetItem item22", "tap goZmItemBgBatu", "tap item22icon(Clone)", "send SceneManager setCharaTap 4");
-		Assert.Contains("stg7 row 100", Talk(p));
+		Assert.Contains("stg7 row 100", p.Talk());
 		Assert.NotNull(Play.Active("toikkai"));
 		// downstairs to room 5: the kicked door, the classroom, the suitcase
 		p.Do("send SceneManager setGoToIkkai", "wait 1.6");
 		for (int i = 0; i < 3; i++) p.Do("tap goFooterRight", "wait 0.5");
 		Assert.Equal("spot05", Play.Active("goBgTitle").GetComponent<UISprite>().spriteName);
 		p.Do("send SceneManager setBgCollider bg05tobira", "wait 1.1");
-		Assert.Contains("stg7 row 116", Talk(p));
+		Assert.Contains("stg7 row 116", p.Talk());
 		p.Do("wait 3.5", "send SceneManager setGoToRoom", "wait 2.6");
-		Assert.Contains("stg7 row 146\n[sound] play cancel\n[talk] stg7 row 168", Talk(p).Replace("\r", ""));
+		Assert.Contains("stg7 row 146\n[sound] play cancel\n[talk] stg7 row 168", p.Talk().Replace("\r", ""));
 		p.Do("send SceneManager setBgCollider bg5suitcase");
-		Talk(p);
+		p.Talk();
 		// Kirisima waits in room 6; his talk ends the stage
 		p.Do("tap goFooterRight", "wait 0.5", "tap goFullBody");
-		Assert.Contains("stg7 row 204", Talk(p));
+		Assert.Contains("stg7 row 204", p.Talk());
 		Clears(p, 7, "3");
 	}
 
@@ -304,11 +311,11 @@ public class StageTests
 	{
 		Play p = Titled(8);
 		Assert.Equal("spot06", Play.Active("goBgTitle").GetComponent<UISprite>().spriteName);
-		Talk(p);
+		p.Talk();
 		p.Do("send SceneManager ctrlGetItem item23", "tap goZmItemBgBatu", "tap item23icon(Clone)", "send SceneManager setBgCollider ita");
-		Assert.Contains("stg8 row 19", Talk(p));
+		Assert.Contains("stg8 row 19", p.Talk());
 		Assert.Contains("[sound] play chikatobira", p.Do("send SceneManager setBgCollider tukaebou", "send SceneManager setBgCollider bg06tobira"));
-		Assert.Contains("stg8 row 39", Talk(p));
+		Assert.Contains("stg8 row 39", p.Talk());
 		Assert.NotNull(Play.Active("event_bg6tobira(Clone)"));
 		return p;
 	}
@@ -319,12 +326,12 @@ public class StageTests
 		using Play p = Stg8ToTheDoor();
 		p.Do("send SceneManager cancelEnding", "send SceneManager setGoToNikai", "wait 1.6");
 		p.Do("tap goFooterRight", "wait 0.5", "tap goFooterRight", "wait 0.5", "tap goFullBody");
-		Assert.Contains("stg8 row 43", Talk(p));
+		Assert.Contains("stg8 row 43", p.Talk());
 		p.Do("send SceneManager setGoToIkkai", "wait 1.6");
 		for (int i = 0; i < 4; i++) p.Do("tap goFooterRight", "wait 0.5");
 		Assert.Equal("spot06", Play.Active("goBgTitle").GetComponent<UISprite>().spriteName);
 		p.Do("send SceneManager setBgCollider bg06tobira");
-		Talk(p);
+		p.Talk();
 		string strOut = p.Do("send SceneManager startEnding", "wait 2.6");
 		Assert.Equal("2", PlayerPrefs.GetString("EndingNum"));
 		Assert.Contains("[scene] Load\n[scene] NormalEnd2", strOut.Replace("\r", ""));
@@ -365,10 +372,10 @@ public class StageTests
 	{
 		using Play p = Stage(2, ("NormalEndClear", "1"));
 		p.Do("wait 9");
-		Talk(p);
+		p.Talk();
 		// without the tour the charm only talks; after a clear of the normal ending it comes off
 		p.Do("send SceneManager setBgCollider jyaguti");
-		Talk(p);
+		p.Talk();
 		p.Do("send SceneManager setBgCollider ofuda", "wait 4.2");
 		Assert.Contains("item38", Stg.listItem);
 		Assert.NotNull(Play.Active("kagami"));
@@ -390,9 +397,9 @@ public class StageTests
 	{
 		using Play p = Stage(2, ("NormalEndClear", "1"), ("ItemGeted", "0111111"));
 		p.Do("wait 9");
-		Talk(p);
+		p.Talk();
 		p.Do("send SceneManager setBgCollider jyaguti");
-		Talk(p);
+		p.Talk();
 		p.Do("send SceneManager setBgCollider ofuda", "wait 4.2", "send SceneManager ctrlGetItem item31", "tap goZmItemBgBatu");
 		Assert.NotNull(Play.Active("kakusItemAllCompPanel(Clone)"));
 		Assert.Equal("1111111", PlayerPrefs.GetString("ItemGeted"));
@@ -404,7 +411,7 @@ public class StageTests
 		using (Play p = Stage(5, ("NormalEndClear", "1")))
 		{
 			p.Do("wait 9");
-			Talk(p);
+			p.Talk();
 			p.Do("send SceneManager ctrlGetItem item34", "tap goZmItemBgBatu");
 			Assert.Equal("0001000", PlayerPrefs.GetString("ItemGeted"));
 			Assert.NotNull(Play.Active("kakusItemGetPanel(Clone)"));
