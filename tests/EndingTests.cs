@@ -27,6 +27,15 @@ public class EndingTests
 		return p;
 	}
 
+	// NormalEnd1 to the end of talk 103: skips 1, 3 and 103; with every hidden item found ("4") it asks
+	// the true-end question, else talk 106 starts 3 s later
+	private static Play ToTalk103End(string strEnding)
+	{
+		Play p = Open(strEnding, true);
+		p.Do("tap goSkip", "wait 8", "tap goSkip", "wait 3", "tap goSkip");
+		return p;
+	}
+
 	private static string Label() { return Play.Active("uilFullLabel").GetComponent<UILabel>().text; }
 
 	[Theory]
@@ -198,8 +207,8 @@ public class EndingTests
 	[Fact]
 	public void NormalEnd1SkipFromTalk120LeadsToTheSiteWhoseTalkRunsOnToTheSearch()
 	{
-		using Play p = Open("1", true);
-		p.Do("tap goSkip", "wait 8", "tap goSkip", "wait 3", "tap goSkip", "wait 3");
+		using Play p = ToTalk103End("1");
+		p.Do("wait 3");
 		p.TalkUntil("NormalEnd1 row 120");
 		p.Do("tap goSkip", "wait 6");
 		Assert.Equal("NormalEnd1 row 125", Label());
@@ -210,9 +219,8 @@ public class EndingTests
 	[Fact]
 	public void NormalEnd1AsksTheTrueEndQuestionOnlyWhenEveryHiddenItemWasFoundAndItsTrueEndWritesTrueEndClear()
 	{
-		using (Play p = Open("4", true))
+		using (Play p = ToTalk103End("4"))
 		{
-			p.Do("tap goSkip", "wait 8", "tap goSkip", "wait 3", "tap goSkip");
 			Assert.NotNull(Play.Active("trueEndQuestion(Clone)"));
 			// yes, then each event's talk skipped (talk 275 is one End row, tapped)
 			p.Do("send SceneManager setTrueEndQuestionYes", "tap goSkip", "wait 11", "tap goSkip", "wait 3", "tap goSkip", "wait 3",
@@ -223,9 +231,9 @@ public class EndingTests
 			Assert.Equal("1", PlayerPrefs.GetString("TrueEndClear"));
 			Assert.NotNull(Play.Active("ReviewPopUp(Clone)"));
 		}
-		using (Play p = Open("1", true))
+		using (Play p = ToTalk103End("1"))
 		{
-			p.Do("tap goSkip", "wait 8", "tap goSkip", "wait 3", "tap goSkip", "wait 3");
+			p.Do("wait 3");
 			Assert.Null(Play.Active("trueEndQuestion(Clone)"));
 			Assert.Equal("NormalEnd1 row 106", Label());
 		}
