@@ -37,10 +37,10 @@ public class TypingTextProfile : MonoBehaviour
         }
 
         bAnimeStart = true;
-        fSumTimeQ += Time.deltaTime;
+        fSumTimeQ += fIntervalQ;
 
 
-        if (bAnimeStart && fSumTimeQ > fIntervalQ)
+        if (bAnimeStart && fSumTimeQ >= fIntervalQ)
         {
             if (strMessageText.Length > iTextQLen)
 
