@@ -942,8 +942,7 @@ public class AfterStoryManager : MonoBehaviour
 
     /// <summary>
     /// Loads the stand atlases for characters 1 to 6 and sets the name. When column 12 is "1", the
-    /// label is blanked and the name is kept for scNextTalk. Characters 3, 4 and 6 keep no such
-    /// name, so the label stays empty after their pause.
+    /// label is blanked and the name is kept for scNextTalk.
     /// </summary>
     private void setFullBody(string strCharaNum, string strKankakuNum)
     {
@@ -961,7 +960,7 @@ public class AfterStoryManager : MonoBehaviour
                     UilNameRabel.GetComponent<UILabel>().text = string.Empty;
                     strTmpKankakuName = "内海 千夏";
                 }
-                else if(bFirstCharaActive == true && bSecondCharaActive == true && iNameControlFlg == 0)
+                else if(bFirstCharaActive == true && bSecondCharaActive == true && iNameControlFlg == 1)
                 {
                 }
                 else
@@ -982,7 +981,7 @@ public class AfterStoryManager : MonoBehaviour
                     UilNameRabel.GetComponent<UILabel>().text = string.Empty;
                     strTmpKankakuName = "土御门 丽香";
                 }
-                else if (bFirstCharaActive == true && bSecondCharaActive == true && iNameControlFlg == 0)
+                else if (bFirstCharaActive == true && bSecondCharaActive == true && iNameControlFlg == 1)
                 {
                 }
                 else
@@ -1000,6 +999,7 @@ public class AfterStoryManager : MonoBehaviour
                 if (strKankakuNum == "1")
                 {
                     UilNameRabel.GetComponent<UILabel>().text = string.Empty;
+                    strTmpKankakuName = "取卷 泰子";
                 }
                 else if (bFirstCharaActive == true && bSecondCharaActive == true && iNameControlFlg == 1)
                 {
@@ -1019,6 +1019,7 @@ public class AfterStoryManager : MonoBehaviour
                 if (strKankakuNum == "1")
                 {
                     UilNameRabel.GetComponent<UILabel>().text = string.Empty;
+                    strTmpKankakuName = "雾岛 小枝";
                 }
                 else if (bFirstCharaActive == true && bSecondCharaActive == true && iNameControlFlg == 1)
                 {
@@ -1058,6 +1059,7 @@ public class AfterStoryManager : MonoBehaviour
                 if (strKankakuNum == "1")
                 {
                     UilNameRabel.GetComponent<UILabel>().text = string.Empty;
+                    strTmpKankakuName = "园原 彩虹";
                 }
                 else if (bFirstCharaActive == true && bSecondCharaActive == true && iNameControlFlg == 1)
                 {
@@ -1139,6 +1141,7 @@ public class AfterStoryManager : MonoBehaviour
                 if (strKankakuNum == "1")
                 {
                     UilNameRabel.GetComponent<UILabel>().text = string.Empty;
+                    strTmpKankakuName = "取卷 泰子";
                 }
                 else
                 {
@@ -1186,6 +1189,7 @@ public class AfterStoryManager : MonoBehaviour
                 if (strKankakuNum == "1")
                 {
                     UilNameRabel.GetComponent<UILabel>().text = string.Empty;
+                    strTmpKankakuName = "园原 彩虹";
                 }
                 else if (bFirstCharaActive == true && bSecondCharaActive == true && iNameControlFlg == 1)
                 {
@@ -1253,12 +1257,12 @@ public class AfterStoryManager : MonoBehaviour
     }
 
     /// <summary>
-    /// Used for rows whose stand/icon column is empty. With two speakers and the flag still 0, the
-    /// current name is kept.
+    /// Used for rows whose stand/icon column is empty. With two speakers and a name already set
+    /// for the row, that name is kept.
     /// </summary>
     private void setNameLabel(string strCharaNum)
     {
-        if (bFirstCharaActive == true && bSecondCharaActive == true && iNameControlFlg == 0)
+        if (bFirstCharaActive == true && bSecondCharaActive == true && iNameControlFlg == 1)
         {
             return;
         }

@@ -919,7 +919,7 @@ public class ProfileMananer : MonoBehaviour {//プロフィール画面を管理
 			if(strKankakuNum == "1"){
 				UilNameRabel.GetComponent<UILabel>().text = string.Empty;
 				strTmpKankakuName = "内海 千夏";
-			}else if(!bFirstCharaActive || !bSecondCharaActive || iNameControlFlg != 0){
+			}else if(!bFirstCharaActive || !bSecondCharaActive || iNameControlFlg != 1){
 				UilNameRabel.GetComponent<UILabel>().text = "内海 千夏";
 				iNameControlFlg = 1;
 			}
@@ -935,7 +935,7 @@ public class ProfileMananer : MonoBehaviour {//プロフィール画面を管理
 			if(strKankakuNum == "1"){
 				UilNameRabel.GetComponent<UILabel>().text = string.Empty;
 				strTmpKankakuName = "土御门 丽香";
-			}else if(!bFirstCharaActive || !bSecondCharaActive || iNameControlFlg != 0){
+			}else if(!bFirstCharaActive || !bSecondCharaActive || iNameControlFlg != 1){
 				UilNameRabel.GetComponent<UILabel>().text = "土御门 丽香";
 				iNameControlFlg = 1;
 			}
@@ -950,6 +950,7 @@ public class ProfileMananer : MonoBehaviour {//プロフィール画面を管理
 
 			if(strKankakuNum == "1"){
 				UilNameRabel.GetComponent<UILabel>().text = string.Empty;
+				strTmpKankakuName = "取卷 泰子";
 			}else if(!bFirstCharaActive || !bSecondCharaActive || iNameControlFlg != 1){
 				UilNameRabel.GetComponent<UILabel>().text = "取卷 泰子";
 				iNameControlFlg = 1;
@@ -965,6 +966,7 @@ public class ProfileMananer : MonoBehaviour {//プロフィール画面を管理
 
 			if(strKankakuNum == "1"){
 				UilNameRabel.GetComponent<UILabel>().text = string.Empty;
+				strTmpKankakuName = "雾岛 小枝";
 			}else if(!bFirstCharaActive || !bSecondCharaActive || iNameControlFlg != 1){
 				UilNameRabel.GetComponent<UILabel>().text = "雾岛 小枝";
 				iNameControlFlg = 1;
@@ -996,6 +998,7 @@ public class ProfileMananer : MonoBehaviour {//プロフィール画面を管理
 
 			if(strKankakuNum == "1"){
 				UilNameRabel.GetComponent<UILabel>().text = string.Empty;
+				strTmpKankakuName = "园原 彩虹";
 			}else if(!bFirstCharaActive || !bSecondCharaActive || iNameControlFlg != 1){
 				UilNameRabel.GetComponent<UILabel>().text = "园原 彩虹";
 				iNameControlFlg = 1;
@@ -1058,6 +1061,7 @@ public class ProfileMananer : MonoBehaviour {//プロフィール画面を管理
 
 			if(strKankakuNum == "1"){
 				UilNameRabel.GetComponent<UILabel>().text = string.Empty;
+				strTmpKankakuName = "取卷 泰子";
 			}else{
 				UilNameRabel.GetComponent<UILabel>().text = "取卷 泰子";
 			}
@@ -1100,6 +1104,7 @@ public class ProfileMananer : MonoBehaviour {//プロフィール画面を管理
 
 			if(strKankakuNum == "1"){
 				UilNameRabel.GetComponent<UILabel>().text = string.Empty;
+				strTmpKankakuName = "园原 彩虹";
 			}else if(!bFirstCharaActive || !bSecondCharaActive || iNameControlFlg != 1){
 				UilNameRabel.GetComponent<UILabel>().text = "园原 彩虹";
 				iNameControlFlg = 1;
@@ -1176,7 +1181,7 @@ public class ProfileMananer : MonoBehaviour {//プロフィール画面を管理
 	
 	void setNameLabel(string strCharaNum){
 		//２人目のキャラならセットしない
-		if(bFirstCharaActive && bSecondCharaActive && iNameControlFlg == 0){
+		if(bFirstCharaActive && bSecondCharaActive && iNameControlFlg == 1){
 			return;
 		}
 		

@@ -2455,7 +2455,7 @@ public class StgBaseEnd : MonoBehaviour {
 					GC_EndingManager.UilNameRabel.GetComponent< UILabel >().text = string.Empty;
 					strTmpKankakuName = "内海 千夏";
 				}
-				else if ( !( bFirstCharaActive && bSecondCharaActive && iNameControlFlg == 0 ) )
+				else if ( !( bFirstCharaActive && bSecondCharaActive && iNameControlFlg == 1 ) )
 				{
 					// 名前ラベルはここで入れるしかない
 					GC_EndingManager.UilNameRabel.GetComponent< UILabel >().text = "内海 千夏";
@@ -2475,7 +2475,7 @@ public class StgBaseEnd : MonoBehaviour {
 					GC_EndingManager.UilNameRabel.GetComponent< UILabel >().text = string.Empty;
 					strTmpKankakuName = "土御门 丽香";
 				}
-				else if ( !( bFirstCharaActive && bSecondCharaActive && iNameControlFlg == 0 ) )
+				else if ( !( bFirstCharaActive && bSecondCharaActive && iNameControlFlg == 1 ) )
 				{
 					// 名前ラベルはここで入れるしかない
 					GC_EndingManager.UilNameRabel.GetComponent< UILabel >().text = "土御门 丽香";
@@ -2553,6 +2553,7 @@ public class StgBaseEnd : MonoBehaviour {
 				if ( strKankakuNum == "1" )
 				{
 					GC_EndingManager.UilNameRabel.GetComponent< UILabel >().text = string.Empty;
+					strTmpKankakuName = "园原 彩虹";
 				}
 				else if ( !( bFirstCharaActive && bSecondCharaActive && iNameControlFlg == 1 ) )
 				{
@@ -2684,6 +2685,7 @@ public class StgBaseEnd : MonoBehaviour {
 				if ( strKankakuNum == "1" )
 				{
 					GC_EndingManager.UilNameRabel.GetComponent< UILabel >().text = string.Empty;
+					strTmpKankakuName = "园原 彩虹";
 				}
 				else if ( !( bFirstCharaActive && bSecondCharaActive && iNameControlFlg == 1 ) )
 				{
@@ -2734,7 +2736,7 @@ public class StgBaseEnd : MonoBehaviour {
 		// トークにキャラ以外の文字が入っている場合が分からないので、ここで先に判定を入れる
 		// キャラが１人目、２人目が両方表示されている場合、名前ラベルを切替えていたら
 		// 当該モーションでひとつ前の名前が見えているので、処理を終了させる
-		if ( bFirstCharaActive && bSecondCharaActive && iNameControlFlg == 0 )
+		if ( bFirstCharaActive && bSecondCharaActive && iNameControlFlg == 1 )
 		{
 			return;
 		}
