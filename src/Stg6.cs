@@ -583,7 +583,7 @@ public class Stg6 : StgBase
 		case "daiyarutosyo":
 			// The library dial zoom opens only after the required talks have happened. Otherwise
 			// talk 147 plays.
-			if(bAnasakuTalk && bReikaTalk && bKirisimaTalk && bAnasakuTalk)
+			if(bAnasakuTalk && bReikaTalk && bKirisimaTalk && bTorimakiTalk)
 			{
 				setBgZm(strArrArg[0]);				
 				return;

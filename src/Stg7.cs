@@ -661,9 +661,8 @@ public class Stg7 : StgBase {
 			setBgZm(strArrArg[0]);
 			break;
 		case "daiyarutosyo":
-			// Entering this zoom needs the character talks to be done; bAnasakuTalk appears twice,
-			// and bTorimakiTalk is not checked.
-			if(bAnasakuTalk&&bReikaTalk&&bKirisimaTalk&&bAnasakuTalk){
+			// Entering this zoom needs the four character talks to be done.
+			if(bAnasakuTalk&&bReikaTalk&&bKirisimaTalk&&bTorimakiTalk){
 				setBgZm(strArrArg[0]);
 				return;
 			}
