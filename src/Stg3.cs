@@ -682,8 +682,7 @@ public class Stg3 : StgBase
             return;
         }
         GC_GameManager.goHeaderOff.SetActive(false);
-        // Only item1 combined with item4 gives a result (item3). Item1 is removed from the scene
-        // objects here, but listItem is not changed.
+        // Only item1 combined with item4 gives a result (item3). Item1 is used up; item4 stays.
         switch ("item" + strArrArgs[0].ToString())
         {
             case "item1":
@@ -692,6 +691,7 @@ public class Stg3 : StgBase
                     ctrlTalk(26, true, true);
                     Destroy(GameObject.Find("item1icon(Clone)"));
                     Destroy(GameObject.Find("ZmItem_item1(Clone)"));
+                    listItem.Remove("item1");
                     listItem.Add("item3");
                     setItem("item3", 0);
                     GC_GameManager.bZmItemSelect = false;

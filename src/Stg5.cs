@@ -1576,9 +1576,11 @@ public class Stg5 : StgBase
 	/// </summary>
 	void setBook(string strItemName, string strHikidasiNum)
 	{
-		// Without a selected item there is no book to place, and goHondanaBook would keep whatever
-		// object it last held.
-		if(GC_GameManager.bItemSelect == false){
+		// Only a selected book goes in, and only into an empty gap. Otherwise goHondanaBook would keep
+		// whatever object it last held, and the gap's record would lose the book already in it.
+		if(GC_GameManager.bItemSelect == false ||
+			(strItemName != "item17" && strItemName != "item15" && strItemName != "item18") ||
+			hondanaListItem[int.Parse(strHikidasiNum.Replace("hondanasukima", string.Empty)) - 1] != "0"){
 			return;
 		}
 

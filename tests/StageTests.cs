@@ -107,10 +107,10 @@ public class StageTests
 		Assert.Contains("stg3 row 142", p.Talk());
 		Assert.NotNull(Play.Active("ZmItem_item4(Clone)"));
 		Assert.Equal("stg3 row 177", Play.Active("uilFullLabel").GetComponent<UILabel>().text);
-		// item4 onto item1 gives item3
+		// item4 onto item1 gives item3; item1 is used up
 		p.Do("tap goZmItemBgBatu", "send SceneManager ctrlGetItem item1", "tap goZmItemBgBatu");
 		p.Do("tap item1icon(Clone)", "tap item1icon(Clone)", "tap item4icon(Clone)", "send SceneManager setItemGousei 1");
-		Assert.Contains("item3", Stg.listItem);
+		Assert.Equal(new[] { "item4", "item3" }, Stg.listItem.ToArray());
 		Assert.NotNull(Play.Active("ZmItem_item3(Clone)"));
 		// the saw, its talk, then Reika in room 2 takes it
 		p.Do("wait 2", "tap goZmItemBgBatu", "send SceneManager setBgCollider nokogiri", "tap goZmItemBgBatu");
@@ -194,11 +194,16 @@ public class StageTests
 		Assert.Equal("spot11", Play.Active("goBgTitle").GetComponent<UISprite>().spriteName);
 		p.Do("send SceneManager setBgCollider hondana");
 		Assert.Contains("stg5 row 146", p.Talk());
-		p.Do("send SceneManager setBgCollider bookSecond", "tap goZmItemBgBatu");
-		Assert.Equal(new[] { "item17", "item18", "item15" }, Stg.listItem.ToArray());
-		foreach (var (strItem, iGap) in new[] { ("item17", 1), ("item15", 2), ("item18", 3) })
+		p.Do("send SceneManager setBgCollider bookSecond", "tap goZmItemBgBatu", "send SceneManager setBgCollider tosyocard", "tap goZmItemBgBatu");
+		Assert.Equal(new[] { "item17", "item18", "item15", "item16" }, Stg.listItem.ToArray());
+		// the library card is no book, and a gap that holds a book takes no other
+		foreach (string strItem in new[] { "item16", "item17", "item15" })
+			p.Do("tap " + strItem + "icon(Clone)", "send SceneManager setBgCollider hondanasukima1");
+		Assert.Equal(new[] { "item18", "item15", "item16" }, Stg.listItem.ToArray());
+		Assert.Equal(new[] { "item17", "0", "0" }, Play.Manager<Stg5>().hondanaListItem.ToArray());
+		foreach (var (strItem, iGap) in new[] { ("item18", 3), ("item15", 2) })
 			p.Do("tap " + strItem + "icon(Clone)", "send SceneManager setBgCollider hondanasukima" + iGap);
-		Assert.Empty(Stg.listItem);
+		Assert.Equal(new[] { "item16" }, Stg.listItem.ToArray());
 		p.Do("wait 8.1");
 		Assert.Contains("stg5 row 157", p.Talk());
 		// closing the shelf brings the ghost; its torn charm gives item19, and closing that the end
