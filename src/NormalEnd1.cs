@@ -1681,6 +1681,8 @@ public class NormalEnd1 : StgBaseEnd {
 				StartCoroutine("scSuitCaseThrow");
 				break;
 			case "110":
+				StartCoroutine("scTinatuSay");
+				break;
 			case "120":
 				StartCoroutine("scInKousya");
 				break;
@@ -1755,6 +1757,7 @@ public class NormalEnd1 : StgBaseEnd {
 		if(strSkipNum != "1" && //1章のオープニングスキップしたらフッター出ない
 			strSkipNum != "3" &&
 			strSkipNum != "110" &&
+			strSkipNum != "120" &&
 			strSkipNum != "103" &&
 			strSkipNum != "106" && 
 			strSkipNum != "125" &&

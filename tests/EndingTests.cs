@@ -205,12 +205,19 @@ public class EndingTests
 	}
 
 	[Fact]
-	public void NormalEnd1SkipFromTalk120LeadsToTheSiteWhoseTalkRunsOnToTheSearch()
+	public void NormalEnd1SkipsFromTalks110And120LeadToTheNurseThenTheSiteWhoseTalkRunsOnToTheSearch()
 	{
 		using Play p = ToTalk103End("1");
 		p.Do("wait 3");
-		p.TalkUntil("NormalEnd1 row 120");
-		p.Do("tap goSkip", "wait 6");
+		// talk 106 ends as the suitcase is thrown, and talk 110 starts 1.5 s later
+		p.TalkUntil("NormalEnd1 row 108");
+		p.Do("wait 3");
+		Assert.Equal("NormalEnd1 row 110", Label());
+		Assert.Contains("[sound] play unlock", p.Do("tap goSkip", "wait 6"));
+		Assert.Equal("NormalEnd1 row 120", Label());
+		p.Do("tap goSkip", "wait 1");
+		Assert.Null(Play.Active("goFooterParrent"));
+		p.Do("wait 5");
 		Assert.Equal("NormalEnd1 row 125", Label());
 		Assert.Contains("[sound] play view", p.TalkUntil("NormalEnd1 row 133") + p.Do("wait 3"));
 		Assert.Equal("spot06", Play.Active("goBgTitle").GetComponent<UISprite>().spriteName);
