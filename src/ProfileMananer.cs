@@ -761,7 +761,7 @@ public class ProfileMananer : MonoBehaviour {//プロフィール画面を管理
 		// Single-digit face numbers get a leading zero, so "3" builds the sprite name ending in
 		// "_face03" while "12" stays "_face12".
 		if(strFaceNum.Length == 1){
-			strFaceNum = ("0")+strFaceNum;
+			strFaceNum = "0"+strFaceNum;
 		}
 		
 		// Only the layout value "1" writes the full-body face; every other value writes the icon
@@ -909,7 +909,7 @@ public class ProfileMananer : MonoBehaviour {//プロフィール画面を管理
 		switch(strCharaNum){
 			
 		case "1":
-			uilFullLabel.color = (Color)new Color32(255,255,255,255);
+			uilFullLabel.color = new Color32(255,255,255,255);
 			goFullBody.GetComponent<UISprite>().atlas = uiaFullBodyChara1;
 			goFace.GetComponent<UISprite>().atlas = uiaFullBodyChara1;
 			goEye.GetComponent<UISprite>().atlas = uiaFullBodyChara1;
@@ -926,7 +926,7 @@ public class ProfileMananer : MonoBehaviour {//プロフィール画面を管理
 			break;
 			
 		case "2":
-			uilFullLabel.color = (Color)new Color32(255,255,255,255);
+			uilFullLabel.color = new Color32(255,255,255,255);
 			goFullBody.GetComponent<UISprite>().atlas = uiaFullBodyChara2;
 			goFace.GetComponent<UISprite>().atlas = uiaFullBodyChara2;
 			goEye.GetComponent<UISprite>().atlas = uiaFullBodyChara2;
@@ -942,7 +942,7 @@ public class ProfileMananer : MonoBehaviour {//プロフィール画面を管理
 			break;
 			
 		case "3":
-			uilFullLabel.color = (Color)new Color32(255,255,255,255);
+			uilFullLabel.color = new Color32(255,255,255,255);
 			goFullBody.GetComponent<UISprite>().atlas = uiaFullBodyChara3;
 			goFace.GetComponent<UISprite>().atlas = uiaFullBodyChara3;
 			goEye.GetComponent<UISprite>().atlas = uiaFullBodyChara3;
@@ -958,7 +958,7 @@ public class ProfileMananer : MonoBehaviour {//プロフィール画面を管理
 			break;
 			
 		case "4":
-			uilFullLabel.color = (Color)new Color32(255,255,255,255);
+			uilFullLabel.color = new Color32(255,255,255,255);
 			goFullBody.GetComponent<UISprite>().atlas = uiaFullBodyChara4;
 			goFace.GetComponent<UISprite>().atlas = uiaFullBodyChara4;
 			goEye.GetComponent<UISprite>().atlas = uiaFullBodyChara4;
@@ -974,7 +974,7 @@ public class ProfileMananer : MonoBehaviour {//プロフィール画面を管理
 			break;
 			
 		case "5":
-			uilFullLabel.color = (Color)new Color32(255,255,255,255);
+			uilFullLabel.color = new Color32(255,255,255,255);
 			goFullBody.GetComponent<UISprite>().atlas = uiaFullBodyChara5;
 			goFace.GetComponent<UISprite>().atlas = uiaFullBodyChara5;
 			goEye.GetComponent<UISprite>().atlas = uiaFullBodyChara5;
@@ -990,7 +990,7 @@ public class ProfileMananer : MonoBehaviour {//プロフィール画面を管理
 			break;
 			
 		case "6":
-			uilFullLabel.color = (Color)new Color32(255,255,255,255);
+			uilFullLabel.color = new Color32(255,255,255,255);
 			goFullBody.GetComponent<UISprite>().atlas = uiaFullBodyChara6;
 			goFace.GetComponent<UISprite>().atlas = uiaFullBodyChara6;
 			goEye.GetComponent<UISprite>().atlas = uiaFullBodyChara6;
@@ -1024,7 +1024,7 @@ public class ProfileMananer : MonoBehaviour {//プロフィール画面を管理
 		switch(strCharaNum){
 			
 		case "1":
-			uilFullLabel.color = (Color)new Color32(255,255,255,255);
+			uilFullLabel.color = new Color32(255,255,255,255);
 			goFaceIcon.GetComponent<UISprite>().atlas = uiaWindowChara1;
 			goFaceFullIcon.GetComponent<UISprite>().atlas = uiaWindowChara1;
 			goEyeIcon.GetComponent<UISprite>().atlas = uiaWindowChara1;
@@ -1039,7 +1039,7 @@ public class ProfileMananer : MonoBehaviour {//プロフィール画面を管理
 			break;
 			
 		case "2":
-			uilFullLabel.color = (Color)new Color32(255,255,255,255);
+			uilFullLabel.color = new Color32(255,255,255,255);
 			goFaceIcon.GetComponent<UISprite>().atlas = uiaWindowChara2;
 			goFaceFullIcon.GetComponent<UISprite>().atlas = uiaWindowChara2;
 			goEyeIcon.GetComponent<UISprite>().atlas = uiaWindowChara2;
@@ -1054,7 +1054,7 @@ public class ProfileMananer : MonoBehaviour {//プロフィール画面を管理
 			break;
 			
 		case "3":
-			uilFullLabel.color = (Color)new Color32(255,255,255,255);
+			uilFullLabel.color = new Color32(255,255,255,255);
 			goFaceIcon.GetComponent<UISprite>().atlas = uiaWindowChara3;
 			goFaceFullIcon.GetComponent<UISprite>().atlas = uiaWindowChara3;
 			goEyeIcon.GetComponent<UISprite>().atlas = uiaWindowChara3;
@@ -1068,7 +1068,7 @@ public class ProfileMananer : MonoBehaviour {//プロフィール画面を管理
 			break;
 			
 		case "4":
-			uilFullLabel.color = (Color)new Color32(255,255,255,255);
+			uilFullLabel.color = new Color32(255,255,255,255);
 			goFaceIcon.GetComponent<UISprite>().atlas = uiaWindowChara4;
 			goFaceFullIcon.GetComponent<UISprite>().atlas = uiaWindowChara4;
 			goEyeIcon.GetComponent<UISprite>().atlas = uiaWindowChara4;
@@ -1083,7 +1083,7 @@ public class ProfileMananer : MonoBehaviour {//プロフィール画面を管理
 			break;
 			
 		case "5":
-			uilFullLabel.color = (Color)new Color32(255,255,255,255);
+			uilFullLabel.color = new Color32(255,255,255,255);
 			goFaceIcon.GetComponent<UISprite>().atlas = uiaWindowChara5;
 			goFaceFullIcon.GetComponent<UISprite>().atlas = uiaWindowChara5;
 			goEyeIcon.GetComponent<UISprite>().atlas = uiaWindowChara5;
@@ -1097,7 +1097,7 @@ public class ProfileMananer : MonoBehaviour {//プロフィール画面を管理
 			break;
 			
 		case "6":
-			uilFullLabel.color = (Color)new Color32(255,255,255,255);
+			uilFullLabel.color = new Color32(255,255,255,255);
 			goFaceIcon.GetComponent<UISprite>().atlas = uiaWindowChara6;
 			goFaceFullIcon.GetComponent<UISprite>().atlas = uiaWindowChara6;
 			goEyeIcon.GetComponent<UISprite>().atlas = uiaWindowChara6;

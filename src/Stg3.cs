@@ -714,7 +714,7 @@ public class Stg3 : StgBase
             AudioManager.instance._Play("strap");
             Destroy(GC_ItemManager.goZmItem);
             GC_ItemManager.goZmItem = MyLib.MyMethod.setInstantiate("Game/ZmItem/ZmItem_item2");
-            MyLib.MyMethod.setParrent(ref(GC_ItemManager.goZmItem), ref(GC_GameManager.goBottomObj));
+            MyLib.MyMethod.setParrent(ref GC_ItemManager.goZmItem, ref GC_GameManager.goBottomObj);
             Destroy(GameObject.Find("item1icon(Clone)"));
             setItem("item3", 0);
             setItem("item2", 1);

@@ -98,8 +98,8 @@ public class Stg8 : StgBase
 
     protected override void setObjOpteBg1()
     {
-        ((goBg.transform.FindChild("bg01tobira") as Transform).gameObject).SetActive(true);
-        ((goBg.transform.FindChild("bg01tobiraNasi") as Transform).gameObject).SetActive(false);
+        goBg.transform.FindChild("bg01tobira").gameObject.SetActive(true);
+        goBg.transform.FindChild("bg01tobiraNasi").gameObject.SetActive(false);
     }
     #endregion
 
@@ -113,18 +113,18 @@ public class Stg8 : StgBase
 
     protected override void setObjOpteBg2()
     {
-        ((goBg.transform.FindChild("fusagi") as Transform).gameObject).SetActive(false);
-        ((goBg.transform.FindChild("ita1") as Transform).gameObject).SetActive(true);
-        ((goBg.transform.FindChild("ita2") as Transform).gameObject).SetActive(true);
-        ((goBg.transform.FindChild("tonikai") as Transform).gameObject).SetActive(true);
+        goBg.transform.FindChild("fusagi").gameObject.SetActive(false);
+        goBg.transform.FindChild("ita1").gameObject.SetActive(true);
+        goBg.transform.FindChild("ita2").gameObject.SetActive(true);
+        goBg.transform.FindChild("tonikai").gameObject.SetActive(true);
 
         if (bBg2ItaHgasu)
         {
-            ((goBg.transform.FindChild("ita2") as Transform).gameObject).SetActive(false);
+            goBg.transform.FindChild("ita2").gameObject.SetActive(false);
             
             if (!bItem24Get)
             {
-                ((goBg.transform.FindChild("puraiya") as Transform).gameObject).SetActive(true);
+                goBg.transform.FindChild("puraiya").gameObject.SetActive(true);
             }
         }
     }
@@ -155,8 +155,8 @@ public class Stg8 : StgBase
     protected override void setObjOpteBg4()
     {
         MyMethod.setDestroyTag("BgTobira");
-        ((goBg.transform.FindChild("book1") as Transform).gameObject).SetActive(false);
-        ((goBg.transform.FindChild("key") as Transform).gameObject).SetActive(false);
+        goBg.transform.FindChild("book1").gameObject.SetActive(false);
+        goBg.transform.FindChild("key").gameObject.SetActive(false);
     }
     #endregion
 
@@ -171,18 +171,18 @@ public class Stg8 : StgBase
     protected override void setObjOpteBg5()
     {
         MyMethod.setDestroyTag("BgTobira");
-        ((goBg.transform.FindChild("torimaki") as Transform).gameObject).SetActive(true);
-        ((goBg.transform.FindChild("reika") as Transform).gameObject).SetActive(true);
-        ((goBg.transform.FindChild("suitcase") as Transform).gameObject).SetActive(false);
+        goBg.transform.FindChild("torimaki").gameObject.SetActive(true);
+        goBg.transform.FindChild("reika").gameObject.SetActive(true);
+        goBg.transform.FindChild("suitcase").gameObject.SetActive(false);
 
         if (bKirisimaTalk && !bAnasakuTalk)
         {
-            ((goBg.transform.FindChild("anasaku") as Transform).gameObject).SetActive(true);
+            goBg.transform.FindChild("anasaku").gameObject.SetActive(true);
         }
 
         if (bAnasakuDown)
         {
-            ((goBg.transform.FindChild("anasakuhikkurikaeru") as Transform).gameObject).SetActive(true);
+            goBg.transform.FindChild("anasakuhikkurikaeru").gameObject.SetActive(true);
         }
     }
     #endregion
@@ -199,24 +199,24 @@ public class Stg8 : StgBase
     {
         if (bItaTalk)
         {
-            ((goBg.transform.FindChild("ita1") as Transform).gameObject).SetActive(false);
-            ((goBg.transform.FindChild("ita2") as Transform).gameObject).SetActive(false);
-            ((goBg.transform.FindChild("itacol") as Transform).gameObject).SetActive(false);
+            goBg.transform.FindChild("ita1").gameObject.SetActive(false);
+            goBg.transform.FindChild("ita2").gameObject.SetActive(false);
+            goBg.transform.FindChild("itacol").gameObject.SetActive(false);
         }
 
         if (bTakeKusari)
         {
-            ((goBg.transform.FindChild("kusari") as Transform).gameObject).SetActive(false);
+            goBg.transform.FindChild("kusari").gameObject.SetActive(false);
         }
 
         if (bTakeTukaebou)
         {
-            ((goBg.transform.FindChild("tukaebou") as Transform).gameObject).SetActive(false);
+            goBg.transform.FindChild("tukaebou").gameObject.SetActive(false);
         }
 
         if (bEndingQuestion)
         {
-            ((goBg.transform.FindChild("tobira") as Transform).gameObject).SetActive(false);
+            goBg.transform.FindChild("tobira").gameObject.SetActive(false);
         }
     }
     #endregion
@@ -244,12 +244,12 @@ public class Stg8 : StgBase
 
     protected override void setObjOpteBg8()
     {
-        ((goBg.transform.FindChild("toikkai") as Transform).gameObject).SetActive(true);
-        ((goBg.transform.FindChild("gareki2") as Transform).gameObject).SetActive(true);
+        goBg.transform.FindChild("toikkai").gameObject.SetActive(true);
+        goBg.transform.FindChild("gareki2").gameObject.SetActive(true);
 
         if (bKagamiUraView)
         {
-            ((goBg.transform.FindChild("kagami") as Transform).gameObject).SetActive(false);
+            goBg.transform.FindChild("kagami").gameObject.SetActive(false);
         }
     }
     #endregion
@@ -280,8 +280,8 @@ public class Stg8 : StgBase
     {
         if (bDaiyaruLockOpen)
         {
-            ((goBg.transform.FindChild("dooropen") as Transform).gameObject).SetActive(true);
-            ((goBg.transform.FindChild("daiyarucol") as Transform).gameObject).SetActive(false);
+            goBg.transform.FindChild("dooropen").gameObject.SetActive(true);
+            goBg.transform.FindChild("daiyarucol").gameObject.SetActive(false);
         }
 
         // After the ending choice is declined, Kirisima stands in room 10 until spoken to.
@@ -302,26 +302,26 @@ public class Stg8 : StgBase
     protected override void setObjOpteBg11()
     {
         MyMethod.setDestroyTag("BgTobira");
-        ((goBg.transform.FindChild("numberrock3") as Transform).gameObject).SetActive(false);
-        ((goBg.transform.FindChild("daiyarucol") as Transform).gameObject).SetActive(false);
-        ((goBg.transform.FindChild("numberrock1") as Transform).gameObject).SetActive(false);
+        goBg.transform.FindChild("numberrock3").gameObject.SetActive(false);
+        goBg.transform.FindChild("daiyarucol").gameObject.SetActive(false);
+        goBg.transform.FindChild("numberrock1").gameObject.SetActive(false);
 
         //ステージ開始と御札の位置判定
         if (bScOfudaStart && bItem37Get)
         {
             //終了後
-            ((goBg.transform.FindChild("harigami") as Transform).gameObject).SetActive(false);
+            goBg.transform.FindChild("harigami").gameObject.SetActive(false);
         }
         else if (bScOfudaStart)
         {
             //終了後かつ御札を取られている場合
-            ((goBg.transform.FindChild("harigami") as Transform).gameObject).SetActive(false);
-            ((goBg.transform.FindChild("kagami") as Transform).gameObject).SetActive(true);
+            goBg.transform.FindChild("harigami").gameObject.SetActive(false);
+            goBg.transform.FindChild("kagami").gameObject.SetActive(true);
         }
         else if (!bScOfudaStart && !bItem37Get)
         {
             //御札移動前
-            ((goBg.transform.FindChild("ofuda") as Transform).gameObject).SetActive(true);
+            goBg.transform.FindChild("ofuda").gameObject.SetActive(true);
         }
 
     }
@@ -354,7 +354,7 @@ public class Stg8 : StgBase
         //蒲の字実行時判定
         if (setLotteryGimmik(5))
         {
-            ((goBg.transform.FindChild("kamadouma") as Transform).gameObject).SetActive(true);
+            goBg.transform.FindChild("kamadouma").gameObject.SetActive(true);
             return;
         }
         else
@@ -502,8 +502,8 @@ public class Stg8 : StgBase
 
             case "getabako":
                 setBgZm(strArrArg[0]);
-                ((goZmBg.transform.FindChild("nankinjyou") as Transform).gameObject).SetActive(false);
-                ((goZmBg.transform.FindChild("ofuda") as Transform).gameObject).SetActive(true);
+                goZmBg.transform.FindChild("nankinjyou").gameObject.SetActive(false);
+                goZmBg.transform.FindChild("ofuda").gameObject.SetActive(true);
                 break;
             #endregion 
 
@@ -512,7 +512,7 @@ public class Stg8 : StgBase
 
             case "kositu":
                 setBgZm(strArrArg[0]);
-                ((goZmBg.transform.FindChild("kositufuda") as Transform).gameObject).SetActive(false);
+                goZmBg.transform.FindChild("kositufuda").gameObject.SetActive(false);
                 break;
             #endregion 
 
@@ -521,10 +521,10 @@ public class Stg8 : StgBase
 
             case "senmendai":
                 setBgZm(strArrArg[0]);
-                ((goZmBg.transform.FindChild("sirinda") as Transform).gameObject).GetComponent<UISprite>().spriteName = "bg03_zoom_senmen_sen2";
-                ((goZmBg.transform.FindChild("bgzoom_mizu1") as Transform).gameObject).SetActive(false);
-                ((goZmBg.transform.FindChild("bgzoom_mizu2") as Transform).gameObject).SetActive(false);
-                ((goZmBg.transform.FindChild("key") as Transform).gameObject).SetActive(false);
+                goZmBg.transform.FindChild("sirinda").gameObject.GetComponent<UISprite>().spriteName = "bg03_zoom_senmen_sen2";
+                goZmBg.transform.FindChild("bgzoom_mizu1").gameObject.SetActive(false);
+                goZmBg.transform.FindChild("bgzoom_mizu2").gameObject.SetActive(false);
+                goZmBg.transform.FindChild("key").gameObject.SetActive(false);
 
                 // When the hand scare fires, the early return skips the key check at the end of
                 // the method.
@@ -548,18 +548,18 @@ public class Stg8 : StgBase
 
             case "kokuban":
                 setBgZm(strArrArg[0]);
-                ((goZmBg.transform.FindChild("tyoukuafureru") as Transform).gameObject).GetComponent<UISprite>().spriteName = string.Empty;
-                ((goZmBg.transform.FindChild("kokubanmoji") as Transform).gameObject).SetActive(false);
-                goTmp2 = (goZmBg.transform.FindChild("tyoukuireopen") as Transform).gameObject;
-                ((goTmp2.transform.FindChild("tyoukukey") as Transform).gameObject).SetActive(false);
+                goZmBg.transform.FindChild("tyoukuafureru").gameObject.GetComponent<UISprite>().spriteName = string.Empty;
+                goZmBg.transform.FindChild("kokubanmoji").gameObject.SetActive(false);
+                goTmp2 = goZmBg.transform.FindChild("tyoukuireopen").gameObject;
+                goTmp2.transform.FindChild("tyoukukey").gameObject.SetActive(false);
 
                 break;
 
             case "tyoukuafureru":
-                if ((goZmBg.transform.FindChild("tyoukuireopen") as Transform).gameObject.activeSelf)
+                if (goZmBg.transform.FindChild("tyoukuireopen").gameObject.activeSelf)
                 {
                     AudioManager.instance._Play("gasa3");
-                    (goZmBg.transform.FindChild("tyoukuireopen") as Transform).gameObject.SetActive(false);
+                    goZmBg.transform.FindChild("tyoukuireopen").gameObject.SetActive(false);
      
                     return;
                 }
@@ -569,37 +569,37 @@ public class Stg8 : StgBase
                 break;
 
             case "hikidasi1":
-                goTmp = (goBg.transform.FindChild("hikidasi1") as Transform).gameObject;
+                goTmp = goBg.transform.FindChild("hikidasi1").gameObject;
                 AudioManager.instance._Play("open");
-                if ((goBg.transform.FindChild("hikidasi1") as Transform).gameObject.GetComponent<UISprite>().spriteName == "bg04_hikidashi1_2")
+                if (goBg.transform.FindChild("hikidasi1").gameObject.GetComponent<UISprite>().spriteName == "bg04_hikidashi1_2")
                 {
-                    (goBg.transform.FindChild("hikidasi1") as Transform).gameObject.GetComponent<UISprite>().spriteName = "bg04_hikidashi1";
+                    goBg.transform.FindChild("hikidasi1").gameObject.GetComponent<UISprite>().spriteName = "bg04_hikidashi1";
                 }
                 else
                 {
-                    (goBg.transform.FindChild("hikidasi1") as Transform).gameObject.GetComponent<UISprite>().spriteName = "bg04_hikidashi1_2";
+                    goBg.transform.FindChild("hikidasi1").gameObject.GetComponent<UISprite>().spriteName = "bg04_hikidashi1_2";
                 }
                 break;
 
             case "hikidasi2":
                 AudioManager.instance._Play("open");
-                if (!(goBg.transform.FindChild("hikidasi2") as Transform).gameObject.activeSelf)
+                if (!goBg.transform.FindChild("hikidasi2").gameObject.activeSelf)
                 {
-                    (goBg.transform.FindChild("hikidasi2") as Transform).gameObject.SetActive(true);
+                    goBg.transform.FindChild("hikidasi2").gameObject.SetActive(true);
 
                     MyMethod.setDestroyTag("Item");
                 }
                 else
                 {
-                    if ((goBg.transform.FindChild("hikidasi2") as Transform).gameObject)
+                    if (goBg.transform.FindChild("hikidasi2").gameObject)
                     {
-                        (goBg.transform.FindChild("hikidasi2") as Transform).gameObject.SetActive(false);
+                        goBg.transform.FindChild("hikidasi2").gameObject.SetActive(false);
                     }
                 }
                 break;
 
             case "book2":
-                if ((goBg.transform.FindChild("hikidasi1") as Transform).gameObject.GetComponent<UISprite>().spriteName == "bg04_hikidashi1_2")
+                if (goBg.transform.FindChild("hikidasi1").gameObject.GetComponent<UISprite>().spriteName == "bg04_hikidashi1_2")
                 {
                     return;
                 }
@@ -645,7 +645,7 @@ public class Stg8 : StgBase
                     strSkipNum = "17";
                     bItaTalk = true;
                     strItemNameForUse = string.Empty;
-                    ((goBg.transform.FindChild("itacol") as Transform).gameObject.GetComponent<BoxCollider>()).enabled = false;
+                    goBg.transform.FindChild("itacol").gameObject.GetComponent<BoxCollider>().enabled = false;
                     return;
                 }
                 else
@@ -683,13 +683,13 @@ public class Stg8 : StgBase
             #region zm_06
             case "tukue_futa":
                 AudioManager.instance._Play("tukue");
-                if ((goZmBg.transform.FindChild("tukue_futa") as Transform).gameObject.GetComponent<UISprite>().spriteName == "bg05_09_zoom_tenban1")
+                if (goZmBg.transform.FindChild("tukue_futa").gameObject.GetComponent<UISprite>().spriteName == "bg05_09_zoom_tenban1")
                 {
-                    (goZmBg.transform.FindChild("tukue_futa") as Transform).gameObject.GetComponent<UISprite>().spriteName = "bg05_09_zoom_tenban2";
+                    goZmBg.transform.FindChild("tukue_futa").gameObject.GetComponent<UISprite>().spriteName = "bg05_09_zoom_tenban2";
                 }
                 else
                 {
-                    (goZmBg.transform.FindChild("tukue_futa") as Transform).gameObject.GetComponent<UISprite>().spriteName = "bg05_09_zoom_tenban1";
+                    goZmBg.transform.FindChild("tukue_futa").gameObject.GetComponent<UISprite>().spriteName = "bg05_09_zoom_tenban1";
                 }
 
                 break;
@@ -712,8 +712,8 @@ public class Stg8 : StgBase
             #region zm_11
             case "todana":
                 setBgZm(strArrArg[0]);
-                ((goZmBg.transform.FindChild("driver") as Transform).gameObject).SetActive(false);
-                ((goZmBg.transform.FindChild("book") as Transform).gameObject).SetActive(false);
+                goZmBg.transform.FindChild("driver").gameObject.SetActive(false);
+                goZmBg.transform.FindChild("book").gameObject.SetActive(false);
                 break;
 
             case "todanadoor":
@@ -741,15 +741,15 @@ public class Stg8 : StgBase
 
             case "nagasidai":
                 setBgZm(strArrArg[0]);
-                ((goZmBg.transform.FindChild("musisigai") as Transform).gameObject).SetActive(false);
+                goZmBg.transform.FindChild("musisigai").gameObject.SetActive(false);
                 break;
 
             case "haisuikoufuta":
                 // An empty sprite name means the lid is already open; a second tap on the open lid
                 // falls through to break and changes nothing.
-                if ((goZmBg.transform.FindChild("haisuikoufuta") as Transform).gameObject.GetComponent<UISprite>().spriteName != string.Empty)
+                if (goZmBg.transform.FindChild("haisuikoufuta").gameObject.GetComponent<UISprite>().spriteName != string.Empty)
                 {
-                    (goZmBg.transform.FindChild("haisuikoufuta") as Transform).gameObject.GetComponent<UISprite>().spriteName = string.Empty;
+                    goZmBg.transform.FindChild("haisuikoufuta").gameObject.GetComponent<UISprite>().spriteName = string.Empty;
                     AudioManager.instance._Play("gasa2");
                     
                     //蒲の字くんトビイベントは起動後一回
@@ -763,8 +763,8 @@ public class Stg8 : StgBase
                     //単独演出のみ周回2以降でも起動
                     if (PlayerPrefs.GetString("NormalEndClear") == "1" && PlayerPrefs.GetString("ProfileKaihou").Substring(2, 1) == "0" && bKamadoumaTobiTwo)
                     {
-                        (goZmBg.transform.FindChild("seitotetyou7") as Transform).gameObject.SetActive(true);
-                        (goZmBg.transform.FindChild("seitotetyou7") as Transform).gameObject.GetComponent<UISprite>().depth = 13;
+                        goZmBg.transform.FindChild("seitotetyou7").gameObject.SetActive(true);
+                        goZmBg.transform.FindChild("seitotetyou7").gameObject.GetComponent<UISprite>().depth = 13;
                     }
                     return;
                 }
@@ -778,15 +778,15 @@ public class Stg8 : StgBase
                 setBgZm(strArrArg[0]);
                 if (bKagamiUraView)
                 {
-                    ((goZmBg.transform.FindChild("kagamizoom") as Transform).gameObject).SetActive(false);
+                    goZmBg.transform.FindChild("kagamizoom").gameObject.SetActive(false);
                     
                     if (bItem23Get)
                     {
-                        ((goZmBg.transform.FindChild("kagamizoombackbal") as Transform).gameObject).SetActive(false);
+                        goZmBg.transform.FindChild("kagamizoombackbal").gameObject.SetActive(false);
                     }
                     else
                     {
-                        ((goZmBg.transform.FindChild("kagamizoombackbal") as Transform).gameObject).SetActive(true);
+                        goZmBg.transform.FindChild("kagamizoombackbal").gameObject.SetActive(true);
                     }
                     
                 }
@@ -801,8 +801,8 @@ public class Stg8 : StgBase
                 if (iKagamiTapCounter == 5 && !bKagamiUraView)
                 {
                     AudioManager.instance._Play("ita");
-                    ((goZmBg.transform.FindChild("kagamizoom") as Transform).gameObject).SetActive(false);
-                    ((goZmBg.transform.FindChild("kagamizoombackbal") as Transform).gameObject).SetActive(true);
+                    goZmBg.transform.FindChild("kagamizoom").gameObject.SetActive(false);
+                    goZmBg.transform.FindChild("kagamizoombackbal").gameObject.SetActive(true);
                     ctrlTalk(8, true, true);
                     bKagamiUraView = true;
                 }
@@ -842,12 +842,12 @@ public class Stg8 : StgBase
 
             case "bookSecond":
                 ctrlGetItem(new string[] { "item15" });
-                Destroy((goZmBg.transform.FindChild("book2_203") as Transform).gameObject);
+                Destroy(goZmBg.transform.FindChild("book2_203").gameObject);
                 break;
 
             case "tosyocard":
                 ctrlGetItem(new string[] { "item16" });
-                Destroy((goZmBg.transform.FindChild("tosyocard") as Transform).gameObject);
+                Destroy(goZmBg.transform.FindChild("tosyocard").gameObject);
                 break;
 
             case "harigami":
@@ -877,11 +877,11 @@ public class Stg8 : StgBase
                 if (strItemNameForUse == "item23" && bItaTalk && !bBg2ItaHgasu)
                 {
                     AudioManager.instance._Play("ita");
-                    ((goBg.transform.FindChild("ita2") as Transform).gameObject).SetActive(false);
+                    goBg.transform.FindChild("ita2").gameObject.SetActive(false);
                     bBg2ItaHgasu = true;
                     ctrlTalk(29, true, true);
                     strSkipNum = "29";
-                    ((goBg.transform.FindChild("puraiya") as Transform).gameObject).SetActive(true);
+                    goBg.transform.FindChild("puraiya").gameObject.SetActive(true);
                     return;
                }
                 else
@@ -894,7 +894,7 @@ public class Stg8 : StgBase
                 if (strItemNameForUse == "item24" && !bTakeKusari)
                 {
                     AudioManager.instance._Play("puraiya");
-                    ((goBg.transform.FindChild("kusari") as Transform).gameObject).SetActive(false);
+                    goBg.transform.FindChild("kusari").gameObject.SetActive(false);
                     ctrlTalk(38, true, true);
                     bTakeKusari = true;
                     return;
@@ -916,7 +916,7 @@ public class Stg8 : StgBase
                 else if (bItaTalk && bTakeTukaebou)
                 {
                     AudioManager.instance._Play("chikatobira");
-                    ((goBg.transform.FindChild("tobira") as Transform).gameObject).SetActive(false);
+                    goBg.transform.FindChild("tobira").gameObject.SetActive(false);
                     ctrlTalk(39, true, true);
                     return;
                 }
@@ -924,7 +924,7 @@ public class Stg8 : StgBase
 
             case "tukaebou":
                 AudioManager.instance._Play("gasa1");
-                ((goBg.transform.FindChild("tukaebou") as Transform).gameObject).SetActive(false);
+                goBg.transform.FindChild("tukaebou").gameObject.SetActive(false);
                 bTakeTukaebou = true;
 
                 break;
@@ -942,16 +942,16 @@ public class Stg8 : StgBase
     {
         GC_GameManager.goAllNotActive.SetActive(true);
         GC_GameManager.C_FooterBtn.goParrent.SetActive(false);
-        ((goBg.transform.FindChild("ofuda") as Transform).gameObject.GetComponent<TweenPosition>()).enabled = true;
+        goBg.transform.FindChild("ofuda").gameObject.GetComponent<TweenPosition>().enabled = true;
         AudioManager.instance._Play("kotodama");
         yield return new WaitForSeconds(3.0f);
-        ((goBg.transform.FindChild("ofuda") as Transform).gameObject.GetComponent<TweenAlpha>()).enabled = true;
+        goBg.transform.FindChild("ofuda").gameObject.GetComponent<TweenAlpha>().enabled = true;
         yield return new WaitForSeconds(1.0f);
-        ((goBg.transform.FindChild("ofuda") as Transform).gameObject.GetComponent<TweenPosition>()).enabled = false;
+        goBg.transform.FindChild("ofuda").gameObject.GetComponent<TweenPosition>().enabled = false;
         ctrlSyuukaiTool();
-        (goBg.transform.FindChild("ofuda") as Transform).gameObject.SetActive(false);
-        (goBg.transform.FindChild("harigami") as Transform).gameObject.SetActive(false);
-        (goBg.transform.FindChild("kagami") as Transform).gameObject.SetActive(true);
+        goBg.transform.FindChild("ofuda").gameObject.SetActive(false);
+        goBg.transform.FindChild("harigami").gameObject.SetActive(false);
+        goBg.transform.FindChild("kagami").gameObject.SetActive(true);
         GC_GameManager.goAllNotActive.SetActive(false);
         GC_GameManager.C_FooterBtn.goParrent.SetActive(true);
     }
@@ -967,28 +967,28 @@ public class Stg8 : StgBase
         //御首当選時
         if (setLotteryGimmik(5))
         {
-            ((goZmBg.transform.FindChild("namakubi") as Transform).gameObject).SetActive(true);
+            goZmBg.transform.FindChild("namakubi").gameObject.SetActive(true);
         }
-        ((goZmBg.transform.FindChild("todanazoom") as Transform).GetComponent<TweenPosition>()).duration = 2;
-        ((goZmBg.transform.FindChild("todanazoom") as Transform).GetComponent<TweenPosition>()).to.x = -529.27f;
-        ((goZmBg.transform.FindChild("todanazoom") as Transform).GetComponent<TweenPosition>()).style = UITweener.Style.Once;
-        ((goZmBg.transform.FindChild("todanazoom") as Transform).GetComponent<TweenPosition>()).enabled = true;
+        goZmBg.transform.FindChild("todanazoom").GetComponent<TweenPosition>().duration = 2;
+        goZmBg.transform.FindChild("todanazoom").GetComponent<TweenPosition>().to.x = -529.27f;
+        goZmBg.transform.FindChild("todanazoom").GetComponent<TweenPosition>().style = UITweener.Style.Once;
+        goZmBg.transform.FindChild("todanazoom").GetComponent<TweenPosition>().enabled = true;
         GC_GameManager.C_FooterBtn.goParrent.SetActive(false);
 
         // When the head appeared the shorter wait hands off to the scare, and the door tween is
         // stopped later by scStartOdokasiNamakubi.
-        if ((goZmBg.transform.FindChild("namakubi") as Transform).gameObject.activeSelf)
+        if (goZmBg.transform.FindChild("namakubi").gameObject.activeSelf)
         {
             yield return new WaitForSeconds(1.5f);
             StartCoroutine("scStartOdokasiNamakubi");
-            ((goZmBg.transform.FindChild("todanazoom") as Transform).gameObject.GetComponent<BoxCollider>()).enabled = false;
+            goZmBg.transform.FindChild("todanazoom").gameObject.GetComponent<BoxCollider>().enabled = false;
             GC_GameManager.goAllNotActive.SetActive(false);
             yield break;
         }
         yield return new WaitForSeconds(2f);
-        ((goZmBg.transform.FindChild("todanazoom") as Transform).GetComponent<TweenPosition>()).enabled = false;
+        goZmBg.transform.FindChild("todanazoom").GetComponent<TweenPosition>().enabled = false;
         GC_GameManager.goAllNotActive.SetActive(false);
-        ((goZmBg.transform.FindChild("todanazoom") as Transform).gameObject.GetComponent<BoxCollider>()).enabled = false;
+        goZmBg.transform.FindChild("todanazoom").gameObject.GetComponent<BoxCollider>().enabled = false;
     }
     #endregion
 
@@ -1080,7 +1080,7 @@ public class Stg8 : StgBase
                 break;
 
             case "52":
-                (goBg.transform.FindChild("anasakuhikkurikaeru") as Transform).gameObject.SetActive(true);
+                goBg.transform.FindChild("anasakuhikkurikaeru").gameObject.SetActive(true);
                 bAnasakuDown = true;
                 break;
 
@@ -1111,10 +1111,10 @@ public class Stg8 : StgBase
         setBottomObj("Common/tetuzankou_anasaku", ref goEffect);
         AudioManager.instance._Play("fumikomi");
         yield return new WaitForSeconds(1.2f);
-        ((goEffect.transform.FindChild("tetuzankou") as Transform).gameObject).SetActive(false);
-        ((goEffect.transform.FindChild("tetuzankoutika") as Transform).gameObject).SetActive(false);
-        ((goEffect.transform.FindChild("tetuzankouback") as Transform).gameObject).SetActive(false);
-        ((goEffect.transform.FindChild("tetuzankouasi") as Transform).gameObject).SetActive(false);
+        goEffect.transform.FindChild("tetuzankou").gameObject.SetActive(false);
+        goEffect.transform.FindChild("tetuzankoutika").gameObject.SetActive(false);
+        goEffect.transform.FindChild("tetuzankouback").gameObject.SetActive(false);
+        goEffect.transform.FindChild("tetuzankouasi").gameObject.SetActive(false);
         yield return new WaitForSeconds(0.8f);
         Destroy(goEffect);
         goEffect = null;
@@ -1279,9 +1279,9 @@ public class Stg8 : StgBase
         AudioManager.instance._Play("akanai");
         GC_GameManager.C_FooterBtn.goParrent.SetActive(false);
         GC_GameManager.goAllNotActive.SetActive(true);
-        ((goBg.transform.FindChild(strTargetTobira) as Transform).GetComponent<TweenPosition>()).enabled = true;
+        goBg.transform.FindChild(strTargetTobira).GetComponent<TweenPosition>().enabled = true;
         yield return new WaitForSeconds(1.0f);
-        ((goBg.transform.FindChild(strTargetTobira) as Transform).GetComponent<TweenPosition>()).enabled = false;
+        goBg.transform.FindChild(strTargetTobira).GetComponent<TweenPosition>().enabled = false;
         GC_GameManager.goAllNotActive.SetActive(false);
         ctrlTalk(18, true, false);
     }
@@ -1289,9 +1289,9 @@ public class Stg8 : StgBase
     private IEnumerator scTobiraAkanai(string strTargetTobira)
     {
         GC_GameManager.goAllNotActive.SetActive(true);
-        ((goBg.transform.FindChild(strTargetTobira) as Transform).GetComponent<TweenPosition>()).enabled = true;
+        goBg.transform.FindChild(strTargetTobira).GetComponent<TweenPosition>().enabled = true;
         yield return new WaitForSeconds(1.0f);
-        ((goBg.transform.FindChild(strTargetTobira) as Transform).GetComponent<TweenPosition>()).enabled = false;
+        goBg.transform.FindChild(strTargetTobira).GetComponent<TweenPosition>().enabled = false;
         GC_GameManager.goAllNotActive.SetActive(false);
     }
     #endregion
@@ -1309,7 +1309,7 @@ public class Stg8 : StgBase
                 ctrlTalk(44, true, true);
                 bAnasakuTalk = true;
                 strSkipNum = "44";
-                ((goBg.transform.FindChild("anasaku") as Transform).gameObject).SetActive(false);
+                goBg.transform.FindChild("anasaku").gameObject.SetActive(false);
                 break;
 
             case "4":
@@ -1331,27 +1331,27 @@ public class Stg8 : StgBase
                 AudioManager.instance._Play("tukue");
                 // Lid 5 also hides its talisman while open and shows it while closed; the other
                 // lids only switch sprites.
-                if ((goZmBg.transform.FindChild("futa" + strArrArgs[0].ToString()) as Transform).gameObject.GetComponent<UISprite>().spriteName != string.Empty)
+                if (goZmBg.transform.FindChild("futa" + strArrArgs[0].ToString()).gameObject.GetComponent<UISprite>().spriteName != string.Empty)
                 {
-                    (goZmBg.transform.FindChild("futa" + strArrArgs[0].ToString()) as Transform).gameObject.GetComponent<UISprite>().spriteName = string.Empty;
-                    ((goZmBg.transform.FindChild("ofuda") as Transform).gameObject).SetActive(false);
+                    goZmBg.transform.FindChild("futa" + strArrArgs[0].ToString()).gameObject.GetComponent<UISprite>().spriteName = string.Empty;
+                    goZmBg.transform.FindChild("ofuda").gameObject.SetActive(false);
                 }
-                else if ((goZmBg.transform.FindChild("futa" + strArrArgs[0].ToString()) as Transform).gameObject.GetComponent<UISprite>().spriteName == string.Empty)
+                else if (goZmBg.transform.FindChild("futa" + strArrArgs[0].ToString()).gameObject.GetComponent<UISprite>().spriteName == string.Empty)
                 {
-                    (goZmBg.transform.FindChild("futa" + strArrArgs[0].ToString()) as Transform).gameObject.GetComponent<UISprite>().spriteName = "bg01_zoom_getabako_futa" + strArrArgs[0].ToString();
-                    ((goZmBg.transform.FindChild("ofuda") as Transform).gameObject).SetActive(true);
+                    goZmBg.transform.FindChild("futa" + strArrArgs[0].ToString()).gameObject.GetComponent<UISprite>().spriteName = "bg01_zoom_getabako_futa" + strArrArgs[0].ToString();
+                    goZmBg.transform.FindChild("ofuda").gameObject.SetActive(true);
                 }
                 break;
 
             default:
                 AudioManager.instance._Play("tukue");
-                if ((goZmBg.transform.FindChild("futa" + strArrArgs[0]) as Transform).gameObject.GetComponent<UISprite>().spriteName != string.Empty)
+                if (goZmBg.transform.FindChild("futa" + strArrArgs[0]).gameObject.GetComponent<UISprite>().spriteName != string.Empty)
                 {
-                    (goZmBg.transform.FindChild("futa" + strArrArgs[0]) as Transform).gameObject.GetComponent<UISprite>().spriteName = string.Empty;
+                    goZmBg.transform.FindChild("futa" + strArrArgs[0]).gameObject.GetComponent<UISprite>().spriteName = string.Empty;
                 }
-                else if ((goZmBg.transform.FindChild("futa" + strArrArgs[0]) as Transform).gameObject.GetComponent<UISprite>().spriteName == string.Empty)
+                else if (goZmBg.transform.FindChild("futa" + strArrArgs[0]).gameObject.GetComponent<UISprite>().spriteName == string.Empty)
                 {
-                    (goZmBg.transform.FindChild("futa" + strArrArgs[0]) as Transform).gameObject.GetComponent<UISprite>().spriteName = "bg01_zoom_getabako_futa" + strArrArgs[0];
+                    goZmBg.transform.FindChild("futa" + strArrArgs[0]).gameObject.GetComponent<UISprite>().spriteName = "bg01_zoom_getabako_futa" + strArrArgs[0];
                 }
                 tmpNull();
                 break;
@@ -1371,13 +1371,13 @@ public class Stg8 : StgBase
         setBottomObj("Common/BlackFadeInOut", ref goFadeInOut);
         yield return new WaitForSeconds(1.5f);
         MyMethod.setDestroyTag("BgTobira");
-        ((goBg.transform.FindChild("inroom") as Transform).gameObject).SetActive(false);
+        goBg.transform.FindChild("inroom").gameObject.SetActive(false);
 
         // In room 11 the lock object is hidden behind the fade; after it, room 11 opens the
         // library lock, while room 5 starts talk 127.
         if (iNowBg == 11)
         {
-            ((goBg.transform.FindChild("numberrock1") as Transform).gameObject).SetActive(false);
+            goBg.transform.FindChild("numberrock1").gameObject.SetActive(false);
         }
         yield return new WaitForSeconds(1.0f);
 
@@ -1439,12 +1439,12 @@ public class Stg8 : StgBase
         {
             case "18":
                 AudioManager.instance._Play("ita");
-                ((goBg.transform.FindChild("ita2") as Transform).gameObject).SetActive(false);
+                goBg.transform.FindChild("ita2").gameObject.SetActive(false);
                 break;
 
             case "19":
                 AudioManager.instance._Play("ita");
-                ((goBg.transform.FindChild("ita1") as Transform).gameObject).SetActive(false);
+                goBg.transform.FindChild("ita1").gameObject.SetActive(false);
                 break;
 
             case "30":
@@ -1459,7 +1459,7 @@ public class Stg8 : StgBase
                 break;
 
             case "60":
-                ((goZmBg.transform.FindChild("kaidanbg") as Transform).gameObject).SetActive(false);
+                goZmBg.transform.FindChild("kaidanbg").gameObject.SetActive(false);
                 break;
 
             default:
@@ -1496,8 +1496,8 @@ public class Stg8 : StgBase
 
 
             case "17":
-                ((goBg.transform.FindChild("ita1") as Transform).gameObject).SetActive(false);
-                ((goBg.transform.FindChild("ita2") as Transform).gameObject).SetActive(false);
+                goBg.transform.FindChild("ita1").gameObject.SetActive(false);
+                goBg.transform.FindChild("ita2").gameObject.SetActive(false);
                 chkOffSelectItemHide();
                 GC_GameManager.bItemSelect = false;
 
@@ -1528,7 +1528,7 @@ public class Stg8 : StgBase
                     goStillEvent = null;
                 }
                 AudioManager.instance._StopEffect("stone", 1.0f);
-                (goBg.transform.FindChild("anasakuhikkurikaeru") as Transform).gameObject.SetActive(true);
+                goBg.transform.FindChild("anasakuhikkurikaeru").gameObject.SetActive(true);
                 bAnasakuDown = true;
                 break;
 
@@ -1578,7 +1578,7 @@ public class Stg8 : StgBase
     {
         if (iNowBg == 8 && bKagamiUraView)
         {
-            ((goBg.transform.FindChild("kagami") as Transform).gameObject).SetActive(false);
+            goBg.transform.FindChild("kagami").gameObject.SetActive(false);
         }
         else if(iNowBg == 8 && !bKagamiUraView)
         {
@@ -1623,9 +1623,9 @@ public class Stg8 : StgBase
         if (bYoyakuTalk)
         {
             GC_GameManager.goHeaderOff.SetActive(true);
-            ((goZmBg.transform.FindChild("nozokuana") as Transform).gameObject).SetActive(true);
-            ((goZmBg.transform.FindChild("kaidanbg") as Transform).gameObject).SetActive(true);
-            ((goBg.transform.FindChild("bgzoom_batu") as Transform).gameObject).SetActive(true);
+            goZmBg.transform.FindChild("nozokuana").gameObject.SetActive(true);
+            goZmBg.transform.FindChild("kaidanbg").gameObject.SetActive(true);
+            goBg.transform.FindChild("bgzoom_batu").gameObject.SetActive(true);
             GC_GameManager.goWaku.GetComponent<UISprite>().depth = 40;
             yield break;
         }
@@ -1640,8 +1640,8 @@ public class Stg8 : StgBase
     {
         GC_GameManager.goAllNotActive.SetActive(true);
         GC_GameManager.C_FooterBtn.goParrent.SetActive(false);
-        ((goZmBg.transform.FindChild("nozokuana") as Transform).gameObject).SetActive(true);
-        ((goZmBg.transform.FindChild("kaidanbg") as Transform).gameObject).SetActive(true);
+        goZmBg.transform.FindChild("nozokuana").gameObject.SetActive(true);
+        goZmBg.transform.FindChild("kaidanbg").gameObject.SetActive(true);
         yield return new WaitForSeconds(1.0f);
         ctrlTalk(59, true, true);
     }
@@ -1672,12 +1672,12 @@ public class Stg8 : StgBase
         GC_GameManager.goTikatika.SetActive(true);
         MyMethod.setTweenTag("tikatika");
         yield return new WaitForSeconds(0.2f);
-        ((goZmBg.transform.FindChild("todanazoom") as Transform).GetComponent<TweenPosition>()).enabled = false;
+        goZmBg.transform.FindChild("todanazoom").GetComponent<TweenPosition>().enabled = false;
         GC_GameManager.goOdokasiMask.SetActive(true);
         yield return new WaitForSeconds(0.5f);
         AudioManager.instance._Play("kaiki");
         ctrlTalk(1, true, false);
-        ((goZmBg.transform.FindChild("namakubi") as Transform).gameObject).SetActive(false);
+        goZmBg.transform.FindChild("namakubi").gameObject.SetActive(false);
 
         startVibe(0.02f, 0.5f);
     }
@@ -1738,9 +1738,9 @@ public class Stg8 : StgBase
     {
         AudioManager.instance._Play("gasa3");
         GC_GameManager.goAllNotActive.SetActive(true);
-        ((goZmBg.transform.FindChild("tyoukuireopen") as Transform).gameObject).SetActive(true);
-        goTmp2 = (goZmBg.transform.FindChild("tyoukuireopen") as Transform).gameObject;
-        ((goTmp2.transform.FindChild("tyoukukey") as Transform).gameObject).SetActive(false);
+        goZmBg.transform.FindChild("tyoukuireopen").gameObject.SetActive(true);
+        goTmp2 = goZmBg.transform.FindChild("tyoukuireopen").gameObject;
+        goTmp2.transform.FindChild("tyoukukey").gameObject.SetActive(false);
         tmpNull();
         yield return new WaitForSeconds(0.5f);
         GC_GameManager.goAllNotActive.SetActive(false);
@@ -1846,7 +1846,7 @@ public class Stg8 : StgBase
                 {
                     iDaiyaruCounterThree = 0;
                 }
-                ((goZmBg.transform.FindChild("three") as Transform).gameObject.GetComponent<UISprite>()).spriteName = "number" + iDaiyaruCounterThree.ToString();
+                goZmBg.transform.FindChild("three").gameObject.GetComponent<UISprite>().spriteName = "number" + iDaiyaruCounterThree.ToString();
                 bDaiyaruThree = true;
                 break;
             case "2":
@@ -1855,7 +1855,7 @@ public class Stg8 : StgBase
                 {
                     iDaiyaruCounterTwo = 0;
                 }
-                ((goZmBg.transform.FindChild("two") as Transform).gameObject.GetComponent<UISprite>()).spriteName = "number" + iDaiyaruCounterTwo.ToString();
+                goZmBg.transform.FindChild("two").gameObject.GetComponent<UISprite>().spriteName = "number" + iDaiyaruCounterTwo.ToString();
                 bDaiyaruTwo = true;
                 break;
             case "1":
@@ -1864,7 +1864,7 @@ public class Stg8 : StgBase
                 {
                     iDaiyaruCounterOne = 0;
                 }
-                ((goZmBg.transform.FindChild("one") as Transform).gameObject.GetComponent<UISprite>()).spriteName = "number" + iDaiyaruCounterOne.ToString();
+                goZmBg.transform.FindChild("one").gameObject.GetComponent<UISprite>().spriteName = "number" + iDaiyaruCounterOne.ToString();
                 bDaiyaruOne = true;
                 break;
 
@@ -1891,11 +1891,11 @@ public class Stg8 : StgBase
     private IEnumerator scDaiyaruLockOpen()
     {
         GC_GameManager.goAllNotActive.SetActive(true);
-        (goBg.transform.FindChild("bgzoom_batu") as Transform).gameObject.SetActive(false);
+        goBg.transform.FindChild("bgzoom_batu").gameObject.SetActive(false);
         yield return new WaitForSeconds(0.5f);
         AudioManager.instance._Play("unlock");
-        (goBg.transform.FindChild("dooropen") as Transform).gameObject.SetActive(true);
-        (goBg.transform.FindChild("daiyarucol") as Transform).gameObject.SetActive(false);
+        goBg.transform.FindChild("dooropen").gameObject.SetActive(true);
+        goBg.transform.FindChild("daiyarucol").gameObject.SetActive(false);
 
         Destroy(goZmBg);
         goZmBg = null;
@@ -1920,7 +1920,7 @@ public class Stg8 : StgBase
 
         setMiddleObj("Common/sinpakuUp", ref goSinpakuUp);
         GC_GameManager.goPowerGaugeEXPTika.SetActive(true);
-        (GC_GameManager.goHeader.transform.FindChild("PowerPinchFrame") as Transform).gameObject.SetActive(true);
+        GC_GameManager.goHeader.transform.FindChild("PowerPinchFrame").gameObject.SetActive(true);
         MyMethod.setTweenTag("ExpTika");
 
         // Each scare takes fOdokasiDownPower off the fill gauge, and chkPower below then judges
@@ -1936,7 +1936,7 @@ public class Stg8 : StgBase
         yield return new WaitForSeconds(0.2f);
 
         GC_GameManager.goPowerGaugeEXPTika.SetActive(false);
-        (GC_GameManager.goHeader.transform.FindChild("PowerPinchFrame") as Transform).gameObject.SetActive(false);
+        GC_GameManager.goHeader.transform.FindChild("PowerPinchFrame").gameObject.SetActive(false);
         chkPower(GC_GameManager.goEXP.GetComponent<UISprite>().fillAmount);
         GC_GameManager.goAllNotActive.SetActive(false);
         GC_GameManager.C_FooterBtn.goParrent.SetActive(true);
