@@ -1181,7 +1181,8 @@ public class AfterStoryManager : MonoBehaviour
                 {
                     UilNameRabel.GetComponent<UILabel>().text = "穴作";
                 }
-                break; case "6":
+                break;
+            case "6":
                 uilFullLabel.color = new Color32(255, 255, 255, 255);
                 goFaceIcon.GetComponent<UISprite>().atlas = uiaWindowChara6;
                 goFaceFullIcon.GetComponent<UISprite>().atlas = uiaWindowChara6;

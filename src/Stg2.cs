@@ -52,7 +52,11 @@ public class Stg2 : StgBase{
 	}
 
 	//背景の表示
-	protected override void setObjBaseBg1(){ setBottomObj("Bg/Bg01",ref goBg);GC_GameManager.goBgTitle.SetActive(true);GC_GameManager.goBgTitle.GetComponent<UISprite>().spriteName = "spot01"; }
+	protected override void setObjBaseBg1(){
+		setBottomObj("Bg/Bg01",ref goBg);
+		GC_GameManager.goBgTitle.SetActive(true);
+		GC_GameManager.goBgTitle.GetComponent<UISprite>().spriteName = "spot01";
+	}
 	protected override void setObjOpteBg1(){
 
 		// The classmates appear in a fixed order, each gated on the previous talk flags: Reika at
@@ -84,7 +88,11 @@ public class Stg2 : StgBase{
 
 		tmpNull();
 	}
-	protected override void setObjBaseBg2(){ setBottomObj("Bg/Bg02",ref goBg);GC_GameManager.goBgTitle.SetActive(true);GC_GameManager.goBgTitle.GetComponent<UISprite>().spriteName = "spot02"; }
+	protected override void setObjBaseBg2(){
+		setBottomObj("Bg/Bg02",ref goBg);
+		GC_GameManager.goBgTitle.SetActive(true);
+		GC_GameManager.goBgTitle.GetComponent<UISprite>().spriteName = "spot02";
+	}
 	protected override void setObjOpteBg2(){
 
 		// The gathering scene appears only once all four classmates have talked and the book has
@@ -93,7 +101,11 @@ public class Stg2 : StgBase{
 			goBg.transform.FindChild("charasyuugou").gameObject.SetActive(true);
 		}
 	}
-	protected override void setObjBaseBg3(){ setBottomObj("Bg/Bg03",ref goBg);GC_GameManager.goBgTitle.SetActive(true);GC_GameManager.goBgTitle.GetComponent<UISprite>().spriteName = "spot03"; }
+	protected override void setObjBaseBg3(){
+		setBottomObj("Bg/Bg03",ref goBg);
+		GC_GameManager.goBgTitle.SetActive(true);
+		GC_GameManager.goBgTitle.GetComponent<UISprite>().spriteName = "spot03";
+	}
 	protected override void setObjOpteBg3(){
 
 		// Reika stands here only before any classmate has been talked to, and only after the first
@@ -103,25 +115,33 @@ public class Stg2 : StgBase{
 		}
 
 	}
-	protected override void setObjBaseBg4(){ setBottomObj("Bg/Bg04",ref goBg);GC_GameManager.goBgTitle.SetActive(true);GC_GameManager.goBgTitle.GetComponent<UISprite>().spriteName = "spot04"; }
-	protected override void setObjOpteBg4(
-
-		){
+	protected override void setObjBaseBg4(){
+		setBottomObj("Bg/Bg04",ref goBg);
+		GC_GameManager.goBgTitle.SetActive(true);
+		GC_GameManager.goBgTitle.GetComponent<UISprite>().spriteName = "spot04";
+	}
+	protected override void setObjOpteBg4(){
 		if(bScTobira04Open){
 			MyMethod.setDestroyTag("BgTobira");
 		}
 
 	}
-	protected override void setObjBaseBg5(){ setBottomObj("Bg/Bg05",ref goBg);GC_GameManager.goBgTitle.SetActive(true);GC_GameManager.goBgTitle.GetComponent<UISprite>().spriteName = "spot05"; }
-	protected override void setObjOpteBg5(
-
-		){
+	protected override void setObjBaseBg5(){
+		setBottomObj("Bg/Bg05",ref goBg);
+		GC_GameManager.goBgTitle.SetActive(true);
+		GC_GameManager.goBgTitle.GetComponent<UISprite>().spriteName = "spot05";
+	}
+	protected override void setObjOpteBg5(){
 		if(bScTobira05Open){
 			MyMethod.setDestroyTag("BgTobira");
 		}
 
 	}
-	protected override void setObjBaseBg6(){ setBottomObj("Bg/Bg06",ref goBg);GC_GameManager.goBgTitle.SetActive(true);GC_GameManager.goBgTitle.GetComponent<UISprite>().spriteName = "spot06"; }
+	protected override void setObjBaseBg6(){
+		setBottomObj("Bg/Bg06",ref goBg);
+		GC_GameManager.goBgTitle.SetActive(true);
+		GC_GameManager.goBgTitle.GetComponent<UISprite>().spriteName = "spot06";
+	}
 	protected override void setObjOpteBg6(){
 
 		// Chara "4" appears only after the Anasaku and Reika talks and before the Kirisima and
@@ -132,7 +152,11 @@ public class Stg2 : StgBase{
 
 	}
 
-	protected override void setObjBaseBg7(){ setBottomObj("Bg/Bg07",ref goBg);GC_GameManager.goBgTitle.SetActive(true);GC_GameManager.goBgTitle.GetComponent<UISprite>().spriteName = "spot07"; }
+	protected override void setObjBaseBg7(){
+		setBottomObj("Bg/Bg07",ref goBg);
+		GC_GameManager.goBgTitle.SetActive(true);
+		GC_GameManager.goBgTitle.GetComponent<UISprite>().spriteName = "spot07";
+	}
 	protected override void setObjOpteBg7(){
 		// This requires the Kirisima talk as well, so it becomes available after location 6's
 		// talk.
