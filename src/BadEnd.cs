@@ -446,9 +446,7 @@ public class BadEnd : StgBaseEnd {
 		{
 			GC_EndingManager.goFullBody.SetActive(false);
 		}
-		string text = strArrArg[0];
-		
-		switch (text)
+		switch (strArrArg[0])
 		{
 		case "bg06tobira":
 			this.ctrlTalk(136, true, true);
@@ -651,9 +649,7 @@ public class BadEnd : StgBaseEnd {
 		{
 			return;
 		}
-		string eventName = strItemName;
-		
-		if (eventName == "item24")
+		if (strItemName == "item24")
 		{
 			this.ctrlTalk(41, false, true);
 		}
@@ -668,9 +664,7 @@ public class BadEnd : StgBaseEnd {
 	/// </summary>
 	protected override void setEndTalkOption(string[] strArrArg)
 	{
-		string key = strArrArg[0].ToString();
-		
-		switch (key)
+		switch (strArrArg[0].ToString())
 		{
 		case "2":
 			GC_EndingManager.C_FooterBtn.goParrent.SetActive(false);
@@ -936,9 +930,7 @@ public class BadEnd : StgBaseEnd {
 	protected override void setCharaTap(string[] strCharaNum)
 	{
 		this.setStandChara();
-		string key = strCharaNum[0];
-		
-		switch (key)
+		switch (strCharaNum[0])
 		{
 		case "2":
 			this.ctrlTalk(24, true, true);
@@ -963,9 +955,7 @@ public class BadEnd : StgBaseEnd {
 
 	protected override void openFuta(string[] strArrArgs)
 	{
-		string key = strArrArgs[0];
-		
-		switch (key)
+		switch (strArrArgs[0])
 		{
 		case "5":
 			AudioManager.instance._Play("tukue");
@@ -1077,11 +1067,9 @@ public class BadEnd : StgBaseEnd {
 
 	protected override void setNextTalkOpt(string[] strArrArgs)
 	{
-		string key = strArrArgs[0].ToString();
-		
 		// Talk step "8" starts the building collapse: sound, the Houka effect, and a long screen
 		// shake.
-		if (key == "8")
+		if (strArrArgs[0].ToString() == "8")
 		{
 			AudioManager.instance._Play("kuzure");
 			base.setBottomObj("Common/Houka", ref this.goEffect);
@@ -1104,44 +1092,33 @@ public class BadEnd : StgBaseEnd {
 		AudioManager.instance._Play("cancel");
 		GC_EndingManager.goSkip.SetActive(false);
 		this.resetAllTalk();
-		string a = this.strSkipNum;
 		
 		// When the talk is skipped, this runs the scene that setEndTalkOption would have run at
 		// the talk's natural end. Talk 1 goes to the door close and talk 3 to the floating body.
 		// Talk 13 goes to the fire close and talk 17 to the logo. Any other number starts nothing.
-		if (!(a == "1"))
+		switch (this.strSkipNum)
 		{
-			if (!(a == "3"))
-			{
-				if (!(a == "13"))
-				{
-					if (a == "17")
-					{
-						GC_EndingManager.C_FooterBtn.goParrent.SetActive(false);
-						base.StartCoroutine("scEnding");
-					}
-				}
-				else
-				{
-					GC_EndingManager.C_FooterBtn.goParrent.SetActive(false);
-					base.StartCoroutine("scBadEndClose");
-				}
-			}
-			else
-			{
-				// Skipping talk 3 also bypasses setNextTalkOpt "8", so the collapse sound, the
-				// Houka effect and the shake are started here before the body scene.
-				AudioManager.instance._Play("kuzure");
-				base.setBottomObj("Common/Houka", ref this.goEffect);
-				this.startVibePingPong(0.002f, 60f);
-				GC_EndingManager.C_FooterBtn.goParrent.SetActive(false);
-				base.StartCoroutine("scDeadBodyPukaPuka");
-			}
-		}
-		else
-		{
+		case "1":
 			GC_EndingManager.C_FooterBtn.goParrent.SetActive(false);
 			base.StartCoroutine("scTobiraClose");
+			break;
+		case "3":
+			// Skipping talk 3 also bypasses setNextTalkOpt "8", so the collapse sound, the
+			// Houka effect and the shake are started here before the body scene.
+			AudioManager.instance._Play("kuzure");
+			base.setBottomObj("Common/Houka", ref this.goEffect);
+			this.startVibePingPong(0.002f, 60f);
+			GC_EndingManager.C_FooterBtn.goParrent.SetActive(false);
+			base.StartCoroutine("scDeadBodyPukaPuka");
+			break;
+		case "13":
+			GC_EndingManager.C_FooterBtn.goParrent.SetActive(false);
+			base.StartCoroutine("scBadEndClose");
+			break;
+		case "17":
+			GC_EndingManager.C_FooterBtn.goParrent.SetActive(false);
+			base.StartCoroutine("scEnding");
+			break;
 		}
 		// While a zoomed item is selected, the talk UI and footer are left as they are and only
 		// the skip number is cleared.
@@ -1155,7 +1132,7 @@ public class BadEnd : StgBaseEnd {
 		this.setFooterBtnParamOpt();
 		// For talks 1, 3, 13 and 17 the footer stays hidden because a scripted scene has just been
 		// started. For any other talk, control goes back to the player.
-		if (!(this.strSkipNum == "1") && !(this.strSkipNum == "3") && !(this.strSkipNum == "13") && !(this.strSkipNum == "17"))
+		if (this.strSkipNum != "1" && this.strSkipNum != "3" && this.strSkipNum != "13" && this.strSkipNum != "17")
 		{
 			GC_EndingManager.C_FooterBtn.goParrent.SetActive(true);
 		}
@@ -1295,9 +1272,7 @@ public class BadEnd : StgBaseEnd {
 	public void setDaiyaruNum(string[] strArrArgs)
 	{
 		AudioManager.instance._Play("number");
-		string key = strArrArgs[0].ToString();
-		
-		switch (key)
+		switch (strArrArgs[0].ToString())
 		{
 		case "3":
 			// Each tap moves this dial up by one and wraps from 9 back to 0, so its counter stays

@@ -20,22 +20,6 @@ public class NormalEnd2 : StgBaseEnd
 	//menu
 	GameObject goMenuPopUp;
 	GameObject goHelp;
-
-	static Dictionary<string, int> ra;
-
-	static Dictionary<string, int> rb;
-
-	static Dictionary<string, int> rc;
-
-	static Dictionary<string, int> rd;
-
-	static Dictionary<string, int> re;
-
-	static Dictionary<string, int> rf;
-
-	static Dictionary<string, int> rg;
-
-	static Dictionary<string, int> rh;
     #region Doctor-Doctor
 	protected override void AwakeStg()
 	{
@@ -1505,7 +1489,7 @@ public class NormalEnd2 : StgBaseEnd
 		// This list has to match the skip cases above that hide the footer or start a scene of
 		// their own. A new skip number that runs a coroutine must be added here too, or the footer
 		// becomes usable during that scene.
-		if (!(strSkipNum == "1") && !(strSkipNum == "5") && !(strSkipNum == "12") && !(strSkipNum == "16") && !(strSkipNum == "20") && !(strSkipNum == "25"))
+		if (strSkipNum != "1" && strSkipNum != "5" && strSkipNum != "12" && strSkipNum != "16" && strSkipNum != "20" && strSkipNum != "25")
 		{
 			GC_EndingManager.C_FooterBtn.goParrent.SetActive(true);
 		}

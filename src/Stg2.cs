@@ -16,14 +16,6 @@ public class Stg2 : StgBase{
 	bool bTyoukuOpen;
 	bool bBookLook;
 	string strSkipNum;
-	static Dictionary<string,int> rl;
-	static Dictionary<string,int> rm;
-	static Dictionary<string,int> rn;
-	static Dictionary<string,int> ro;
-	static Dictionary<string,int> rp;
-	static Dictionary<string,int> rq;
-	static Dictionary<string,int> rr;
-	static Dictionary<string,int> rs;
 
 	//初期化処理
 	protected override void AwakeStg(){

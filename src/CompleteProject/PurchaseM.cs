@@ -143,7 +143,6 @@ namespace CompleteProject
         //  
         // --- IStoreListener
         //
-        static Action<bool> vk;
         public void OnInitialized(IStoreController controller, IExtensionProvider extensions)
         {
             // Purchasing has succeeded initializing. Collect our Purchasing references.
