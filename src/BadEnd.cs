@@ -18,7 +18,7 @@ public class BadEnd : StgBaseEnd {
 	/// This is the tick interval in seconds for startJikanseigenFunc, even though the name starts
 	/// with i. It sets how fast the gauge drains.
 	/// </summary>
-	private float iJikanSeigenTime = 0.1f;
+	private float fJikanSeigenTime = 0.1f;
 
 	private GameObject goEffect;
 
@@ -1403,13 +1403,13 @@ public class BadEnd : StgBaseEnd {
 			base.CancelInvoke("startJikanseigenFunc");
 			return;
 		}
-		// Each tick takes 0.002 off a 0..1 gauge. With iJikanSeigenTime at 0.1 s, a full gauge
+		// Each tick takes 0.002 off a 0..1 gauge. With fJikanSeigenTime at 0.1 s, a full gauge
 		// lasts about 500 ticks, which is roughly 50 seconds.
 		GC_EndingManager.goEXP.GetComponent<UISprite>().fillAmount -= 0.002f;
 		this.chkPower(GC_EndingManager.goEXP.GetComponent<UISprite>().fillAmount);
 		// The method re-schedules itself by name, so renaming it breaks both this call and the
 		// CancelInvoke above.
-		base.Invoke("startJikanseigenFunc", this.iJikanSeigenTime);
+		base.Invoke("startJikanseigenFunc", this.fJikanSeigenTime);
 	}
 
     private void showHelp()

@@ -15,7 +15,7 @@ public class NormalEnd1 : StgBaseEnd {
 	/// fillAmount, so a full gauge of 1.0 takes 500 ticks, about 35 seconds. It is set to 0 once
 	/// the time limit is lifted.
 	/// </summary>
-	private float iJikanSeigenTime = 0.07f;//時間を減らしていく時間
+	private float fJikanSeigenTime = 0.07f;//時間を減らしていく時間
 	private GameObject goEffect;//エフェクト
 	private bool bEndingQuestion;//エンディング確認
 	private bool bAnasakuDown;//穴佐くん落ちてくる
@@ -1134,7 +1134,7 @@ public class NormalEnd1 : StgBaseEnd {
 		AudioManager.instance._Play ("dassyutu");
 		GC_EndingManager.C_FooterBtn.goParrent.SetActive(true);
 		GC_EndingManager.goAllNotActive.SetActive(false);
-		// Starts the gauge drain; it keeps rescheduling itself every iJikanSeigenTime seconds
+		// Starts the gauge drain; it keeps rescheduling itself every fJikanSeigenTime seconds
 		// until the game ends or the limit is lifted.
 		startJikanseigenFunc();
 		
@@ -2078,7 +2078,7 @@ public class NormalEnd1 : StgBaseEnd {
 		//時間制限解除
 		if(bJikanSeigenTimeKaijyo){
 			// Returning without Invoke ends the loop; zeroing the delay has no effect on it.
-			iJikanSeigenTime = 0f;
+			fJikanSeigenTime = 0f;
 			return;
 		}
 		//ゲージ減らす
@@ -2087,7 +2087,7 @@ public class NormalEnd1 : StgBaseEnd {
 		GC_EndingManager.goEXPTika.SetActive(true);
 		chkPower(GC_EndingManager.goEXP.GetComponent<UISprite>().fillAmount);
 		//再帰的かな
-		Invoke("startJikanseigenFunc",iJikanSeigenTime);
+		Invoke("startJikanseigenFunc",fJikanSeigenTime);
 	}
 	/* ---------------------------------------------------------------- *
 	 * 真実確認はい

@@ -15,12 +15,12 @@ public class NormalEnd2 : StgBaseEnd
 	bool bJikanSeigenTimeKaijyo = false;
 	bool bItem24Use = false;
 
-	float iJikanSeigenTime = 0.07f;
+	float fJikanSeigenTime = 0.07f;
 
 	//menu
 	GameObject goMenuPopUp;
 	GameObject goHelp;
-    #region Doctor-Doctor
+    #region 初期化と背景
 	protected override void AwakeStg()
 	{
 
@@ -1859,7 +1859,7 @@ public class NormalEnd2 : StgBaseEnd
 		// calling CancelInvoke.
 		if (bJikanSeigenTimeKaijyo)
 		{
-			iJikanSeigenTime = 0;
+			fJikanSeigenTime = 0;
 
 			return;
 		}
@@ -1870,10 +1870,10 @@ public class NormalEnd2 : StgBaseEnd
 
 		chkPower(GC_EndingManager.goEXP.GetComponent<UISprite>().fillAmount);
 
-		// Re-arms itself every iJikanSeigenTime seconds, so the gauge drops 0.002 per tick; at
+		// Re-arms itself every fJikanSeigenTime seconds, so the gauge drops 0.002 per tick; at
 		// 0.07 s a full gauge (1.0) empties in about 500 ticks, roughly 35 seconds. Setting
 		// bJikanSeigenTimeKaijyo ends the chain, and so does bGameOver.
-		Invoke("startJikanseigenFunc", iJikanSeigenTime);
+		Invoke("startJikanseigenFunc", fJikanSeigenTime);
 
 	}
 	#region MenuMethods

@@ -1988,7 +1988,7 @@ public class Stg7 : StgBase {
 			this.goTmp=GameObject.Find(strArrArgs[1].ToString()+"(Clone)");
 		}
 
-		int j=0;
+		int iTemp=0;
 		switch (strArrArgs[0])
 		{
 		case "item17":
@@ -1997,8 +1997,8 @@ public class Stg7 : StgBase {
 			this.ctrlGetItem(new string[1]{"item17"});
 			// IndexOf gives -1 when the book is not on the shelf, and writing to index -1 would
 			// throw; so this assumes the tapped book is one that setHondana placed.
-			j=this.hondanaListItem.IndexOf ("item17");
-			hondanaListItem[j]="0";
+			iTemp=this.hondanaListItem.IndexOf ("item17");
+			hondanaListItem[iTemp]="0";
 			// Taking a book out clears its slot flag, so chkHondanaComp cannot complete again
 			// until all three flags are set once more.
 			bHondanaKakunou1=false;
@@ -2007,22 +2007,22 @@ public class Stg7 : StgBase {
 			Destroy(this.goTmp);
 			this.goTmp=null;
 			this.ctrlGetItem(new string[1]{"item15"});
-			j=this.hondanaListItem.IndexOf ("item15");
-			hondanaListItem[j]="0";
+			iTemp=this.hondanaListItem.IndexOf ("item15");
+			hondanaListItem[iTemp]="0";
 			bHondanaKakunou2=false;
 			break;
 		case "item18":
 			Destroy(this.goTmp);
 			this.goTmp=null;
 			this.ctrlGetItem(new string[1]{"item18"});
-			j=this.hondanaListItem.IndexOf ("item18");
-			hondanaListItem[j]="0";
+			iTemp=this.hondanaListItem.IndexOf ("item18");
+			hondanaListItem[iTemp]="0";
 			bHondanaKakunou3=false;
 			break;
 		default:
 			break;
 		}
-		j=0;
+		iTemp=0;
 	}
 
 

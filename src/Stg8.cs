@@ -1978,8 +1978,8 @@ public class Stg8 : StgBase
     /// </summary>
     private void chkSyuukaiItem()
     {
-        string useGetItem = PlayerPrefs.GetString("ItemGeted");
-        if (useGetItem.Substring(6, 1) == "1")
+        string strGeted = PlayerPrefs.GetString("ItemGeted");
+        if (strGeted.Substring(6, 1) == "1")
         {
             bItem37Get = true;
             bScOfudaStart = true;

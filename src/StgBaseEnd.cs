@@ -1800,15 +1800,15 @@ public class StgBaseEnd : MonoBehaviour {
 	// 警告による震えメソッド----------------
 	protected void startVibe( float fYure, float fTime )
 	{
-		GameObject goZmItem = GameObject.Find( "Camera");
-		iTween.ShakePosition ( goZmItem, iTween.Hash( "x", fYure, "time", fTime ) );
+		GameObject goCamera = GameObject.Find( "Camera");
+		iTween.ShakePosition ( goCamera, iTween.Hash( "x", fYure, "time", fTime ) );
 	}
 
 	// 連続して動かす
 	public void startVibePingPong( float fYure, float fTime )
 	{
-		GameObject goZmItem = GameObject.Find( "Camera");
-		iTween.ShakePosition ( goZmItem, iTween.Hash( "x", fYure, "time", fTime, "looptype", "pingpong") );
+		GameObject goCamera = GameObject.Find( "Camera");
+		iTween.ShakePosition ( goCamera, iTween.Hash( "x", fYure, "time", fTime, "looptype", "pingpong") );
 	}
 
 	protected void setDownPower()

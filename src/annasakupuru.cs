@@ -1,12 +1,12 @@
 using UnityEngine;
 
 public class annasakupuru : MonoBehaviour {
-    TweenPosition twaObj;
+    TweenPosition twpObj;
 
     public float fIntervalQ = 0.8f;
     void Awake()
     {
-        twaObj = gameObject.GetComponent<TweenPosition>();
+        twpObj = gameObject.GetComponent<TweenPosition>();
     }
     void Start()
     {
@@ -21,16 +21,16 @@ public class annasakupuru : MonoBehaviour {
         if (fIntervalQ< fValue)
         {
            
-            twaObj.enabled = false;
-            twaObj.ResetToBeginning();
-            twaObj.enabled = true;
+            twpObj.enabled = false;
+            twpObj.ResetToBeginning();
+            twpObj.enabled = true;
 
             Invoke("annasakuDownEffect", fValue);
         }
         else
         {
          
-            twaObj.enabled = false;
+            twpObj.enabled = false;
             Invoke("annasakuDownEffect", fValue);
         }
 
