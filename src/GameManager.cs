@@ -14,7 +14,7 @@ public class GameManager : EndingManager {
 
 	protected override void Awake(){
 		base.Awake();
-		// 挑戦中のステージ（StgNはCSV/stgNを読む。このファイル群にStg1はない）
+		// 挑戦中のステージ（StgNはCSV/stgNを読む。Stg1のクラスはない）
 		System.Type tStg = System.Type.GetType( "Stg" + AppManager.instance.iChallengeStgNum );
 		if ( tStg != null ){
 			gameObject.AddComponent( tStg );

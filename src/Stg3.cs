@@ -730,11 +730,11 @@ public class Stg3 : StgBase
     /// </summary>
     protected override void setEndTalkOption(string[] strArrArg)
     {
+        // Talk ids below end scripted steps: 111 shows the suitcase quiz, 166 gives item4
+        // and removes the suitcase, 197 breaks the bars and 215 ends the stage.
         switch (strArrArg[0].ToString())
         {
             case "1":
-                // Talk ids below end scripted steps: 111 shows the suitcase quiz, 166 gives item4
-                // and removes the suitcase, 197 breaks the bars and 215 ends the stage.
                 StartCoroutine(scObakeReturn(goObake, 2));
                 break;
             case "3":

@@ -917,11 +917,11 @@ public class Stg5 : StgBase
 		GC_GameManager.C_FooterBtn.goParrent.SetActive(false);
 		GC_GameManager.goAllNotActive.SetActive(true);
 		goBg.transform.FindChild(strTargetTobira).gameObject.GetComponent<TweenPosition>().enabled	= true;
-		goBg.transform.FindChild("numberrock3").gameObject.gameObject.GetComponent<TweenPosition>().enabled	= true;
+		goBg.transform.FindChild("numberrock3").gameObject.GetComponent<TweenPosition>().enabled	= true;
 
 		yield return new WaitForSeconds(1f);
 		goBg.transform.FindChild(strTargetTobira).gameObject.GetComponent<TweenPosition>().enabled	= false;
-		goBg.transform.FindChild("numberrock3").gameObject.gameObject.GetComponent<TweenPosition>().enabled	= false;
+		goBg.transform.FindChild("numberrock3").gameObject.GetComponent<TweenPosition>().enabled	= false;
 		GC_GameManager.goAllNotActive.SetActive(false);
 		ctrlTalk(18);
 	}

@@ -334,8 +334,7 @@ public class Stg6 : StgBase
 	}
 	protected override void setObjOpteBg13 ()
 	{		
-		// A random scare with a 5 argument to setLotteryGimmik. The early return leaves the rest
-		// of the room as it is.
+		// A random scare with a 5 argument to setLotteryGimmik.
 		if(setLotteryGimmik(5))
 		{
 			goBg.transform.FindChild("kamadouma").gameObject.SetActive(true);
@@ -749,7 +748,7 @@ public class Stg6 : StgBase
 		}
 		
 		// The cupboard door slides once over 2 s to x = -529.27. With the scare it waits only 1.5
-		// s and hands over to scStartOfudaNamakubi, which stops the tween.
+		// s and hands over to scStartOdokasiNamakubi, which stops the tween.
 		goZmBg.transform.FindChild("todanazoom").GetComponent<TweenPosition>().duration = 2f;
 		goZmBg.transform.FindChild("todanazoom").GetComponent<TweenPosition>().to.x = -529.27f;
 		goZmBg.transform.FindChild("todanazoom").GetComponent<TweenPosition>().style = UITweener.Style.Once;
@@ -1444,7 +1443,6 @@ public class Stg6 : StgBase
 				
 			}else{
 				StartCoroutine("scFutaAkanaiFuda");
-				break;	
 			}
 			break;
 		default:

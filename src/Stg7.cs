@@ -400,7 +400,7 @@ public class Stg7 : StgBase {
 	protected override void setObjOpteBg13()
 	{
 		// Five is passed to the random gimmick roll here; when the roll succeeds, the kamadouma is
-		// shown and the usual setup is skipped.
+		// shown.
 		if(setLotteryGimmik(5)){
 			//カマキーリの位置変更
 			this.goBg.transform.FindChild("kamadouma").gameObject.SetActive(true);
@@ -1367,10 +1367,6 @@ public class Stg7 : StgBase {
 				bGarekiTalk=true;
 				bKirisimaTalk=true;
 
-			}else{
-				// If no condition matches, this break skips nothing, and ctrlAdButtonShow still
-				// runs after the switch.
-				break;
 			}
 
 			break;

@@ -357,10 +357,6 @@ public class Stg8 : StgBase
             goBg.transform.FindChild("kamadouma").gameObject.SetActive(true);
             return;
         }
-        else
-        {
-            return;
-        }
     }
     #endregion
 

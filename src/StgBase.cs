@@ -75,7 +75,7 @@ public class StgBase : StgBaseEnd {
 		// プロフィールアイテムはアイテムボックスに入れない
 		int iProfileNum = System.Array.IndexOf( strArrProfileItem, strItemName );
 		if ( iProfileNum >= 0 ){
-			upDateStringPrefs( "ProfileKaihou", iProfileNum, 6 );
+			upDateStringPrefs( "ProfileKaihou", iProfileNum, strArrProfileItem.Length );
 			bProfileItemGetCtrlFlg = true;
 		}else{
 			listItem.Add( strItemName );

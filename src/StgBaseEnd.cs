@@ -738,12 +738,7 @@ public class StgBaseEnd : MonoBehaviour {
 	private float setValueRounding( float tmpPower )
 	{
 		// Rounds to two decimal places through double. Example: 0.04000001 becomes 0.04.
-		var floatNo = tmpPower;
-		System.Double doubleNo = floatNo;
-		System.Double roundNum = System.Math.Round(doubleNo, 2);
-		
-		tmpPower = (float)roundNum;
-		return tmpPower;
+		return (float)System.Math.Round( tmpPower, 2 );
 	}
 
 	// 移動して良い背景かチェック

@@ -28,8 +28,8 @@ public class TimeManager : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Leaves the running count alone if a countTime is already queued; only a value of 0 starts a
-	/// new chain.
+	/// Sets the count. A countTime already queued goes on with the new count; only a value of 0
+	/// starts a new chain.
 	/// </summary>
 	public void startAdCount(int iTime){
 		iCountTime = iTime;
